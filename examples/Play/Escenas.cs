@@ -1,0 +1,58 @@
+// The scene table: for each scene the code loads, the scripts it holds on the objects their code
+// looks up, and the few inspector values a job needs. Scenes are not written; objects that only
+// need to exist are made blank by GameObject.Find. Each part of the game fills its scenes in its
+// own file (EscenasInicio, EscenasCuenta, EscenasApuestas, EscenasPreguntas, EscenasPaseo).
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Escenas
+{
+	/// <summary>Another controller to place in the next loaded scene (the command load's third word).</summary>
+	public static string ScriptExtra;
+
+	private static readonly Dictionary<string, Action> tabla = new Dictionary<string, Action>();
+
+	static Escenas()
+	{
+		Inicio(tabla);
+		Cuenta(tabla);
+		Apuestas(tabla);
+		Preguntas(tabla);
+		Paseo(tabla);
+	}
+
+	public static void Construir(string escena)
+	{
+		if (tabla.TryGetValue(escena, out Action construir)) construir();
+		ScriptExtra = null;
+	}
+
+	/// <summary>An object of the scene with the given scripts.</summary>
+	public static GameObject Objeto(string nombre, params Type[] scripts)
+	{
+		GameObject g = new GameObject(nombre);
+		foreach (Type t in scripts) g.AddComponent(t);
+		return g;
+	}
+
+	/// <summary>A label whose scene text is given (often the key its script looks up).</summary>
+	public static Text Texto(string nombre, string texto)
+	{
+		Text t = new GameObject(nombre).AddComponent<Text>();
+		t.text = texto;
+		return t;
+	}
+
+	/// <summary>Objects placed under a parent, so that hiding the parent hides them.</summary>
+	public static GameObject Hijos(GameObject padre, params string[] nombres)
+	{
+		foreach (string n in nombres)
+		{
+			GameObject hijo = GameObject.Find(n) ?? new GameObject(n);
+			hijo.transform.SetParent(padre.transform);
+		}
+		return padre;
+	}
+}

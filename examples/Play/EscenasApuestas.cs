@@ -1,0 +1,12 @@
+// Scene table: (to be filled).
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Escenas
+{
+	static void Apuestas(Dictionary<string, Action> t)
+	{
+	}
+}

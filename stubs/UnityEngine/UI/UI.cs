@@ -1,0 +1,29 @@
+// Stand-in for Unity's UI components: they keep what the scripts set; nothing is drawn.
+namespace UnityEngine.UI
+{
+	public class Graphic : Behaviour { public Color color = Color.white; }
+	public class Text : Graphic { public string text = ""; }
+	public class Image : Graphic { public Sprite sprite; }
+
+	public struct ColorBlock
+	{
+		public Color normalColor;
+		public Color highlightedColor;
+	}
+
+	public class Button : Behaviour
+	{
+		public ColorBlock colors = new ColorBlock { normalColor = Color.white, highlightedColor = Color.white };
+		public Image image { get { return GetComponent<Image>(); } }
+		public bool seleccionado { get; private set; }
+		public void Select() { seleccionado = true; }
+	}
+
+	public class Slider : Behaviour { public float value; }
+	public class Toggle : Behaviour { public bool isOn; }
+}
+
+namespace UnityEngine.SceneManagement
+{
+	public static class SceneManager { }
+}
