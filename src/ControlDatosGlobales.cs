@@ -66,12 +66,9 @@ public class ControlDatosGlobales : MonoBehaviour {
 
 	//////////////////////// BARS
 
-	// Cash never goes below 0; the money bar follows the cash and may pass 1.
+	// The money bar follows the cash and may pass 1.
 	public void SumarDineroCash(float incremento){
 		fDineroCash = fDineroCash + incremento;
-		if (fDineroCash < 0) {
-			fDineroCash = 0;
-		}
 		fDinero = fDineroCash / MAXDinero;
 	}
 
@@ -277,7 +274,7 @@ public class ControlDatosGlobales : MonoBehaviour {
 	//////////////////////// WEB
 
 	// Reads the login reply: key=value pairs joined by "*-*", keys named like the register form's
-	// fields plus idPartida. Unknown keys are ignored.
+	// fields plus idPartida. Unknown keys are ignored. The title screen's language and sound choice stay.
 	public void CargarDatosdeStreamWeb(string datos){
 		string[] pares = datos.Split(new string[] {separadorWeb}, System.StringSplitOptions.None);
 		foreach (string par in pares) {
@@ -310,9 +307,7 @@ public class ControlDatosGlobales : MonoBehaviour {
 			case "sex": iSexo = int.Parse(valor); break;
 			case "edad": edad = int.Parse(valor); break;
 			case "plataforma": plataforma = valor; break;
-			case "idioma": idioma = valor; break;
 			case "bchico": bChico = int.Parse(valor) == 1; break;
-			case "bsonidos": bsonidos = int.Parse(valor) == 1; break;
 			case "fDineroCash": fDineroCash = float.Parse(valor); break;
 			case "fFamilia": fFamilia = float.Parse(valor); break;
 			case "fAmistad": fAmigos = float.Parse(valor); break;

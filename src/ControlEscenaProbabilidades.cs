@@ -593,12 +593,12 @@ public class ControlEscenaProbabilidades : MonoBehaviour {
             StartCoroutine(MoveObject(ImageFraseC.transform, ImageFraseC.transform.position, posFrase4x.transform.position, 2f));
             StartCoroutine(MoveObject(ImageFraseD.transform, ImageFraseD.transform.position, posFrase3x.transform.position, 2f));
 
-            // A probability holding statement X's colour ends up in X's row, so the player's
-            // pairing is shown side by side.
-            StartCoroutine(MoveObject(ImageProbA.transform, ImageProbA.transform.position, RespuestaDelMismoColor(ImageFraseA.GetComponent<Button>().image.color), 2f));
-            StartCoroutine(MoveObject(ImageProbB.transform, ImageProbB.transform.position, RespuestaDelMismoColor(ImageFraseB.GetComponent<Button>().image.color), 2f));
-            StartCoroutine(MoveObject(ImageProbC.transform, ImageProbC.transform.position, RespuestaDelMismoColor(ImageFraseC.GetComponent<Button>().image.color), 2f));
-            StartCoroutine(MoveObject(ImageProbD.transform, ImageProbD.transform.position, RespuestaDelMismoColor(ImageFraseD.GetComponent<Button>().image.color), 2f));
+            // Each probability slides by its own colour to the row of the statement that has it,
+            // so the player's pairing is shown side by side.
+            StartCoroutine(MoveObject(ImageProbA.transform, ImageProbA.transform.position, RespuestaDelMismoColor(ImageProbA.GetComponent<Button>().image.color), 2f));
+            StartCoroutine(MoveObject(ImageProbB.transform, ImageProbB.transform.position, RespuestaDelMismoColor(ImageProbB.GetComponent<Button>().image.color), 2f));
+            StartCoroutine(MoveObject(ImageProbC.transform, ImageProbC.transform.position, RespuestaDelMismoColor(ImageProbC.GetComponent<Button>().image.color), 2f));
+            StartCoroutine(MoveObject(ImageProbD.transform, ImageProbD.transform.position, RespuestaDelMismoColor(ImageProbD.GetComponent<Button>().image.color), 2f));
 
         }else
         {
@@ -607,10 +607,10 @@ public class ControlEscenaProbabilidades : MonoBehaviour {
             StartCoroutine(MoveObject(ImageFraseC.transform, ImageFraseC.transform.position, posFrase3x.transform.position, 2f));
             StartCoroutine(MoveObject(ImageFraseD.transform, ImageFraseD.transform.position, posFrase1x.transform.position, 2f));
 
-            StartCoroutine(MoveObject(ImageProbA.transform, ImageProbA.transform.position, RespuestaDelMismoColor(ImageFraseA.GetComponent<Button>().image.color), 2f));
-            StartCoroutine(MoveObject(ImageProbB.transform, ImageProbB.transform.position, RespuestaDelMismoColor(ImageFraseB.GetComponent<Button>().image.color), 2f));
-            StartCoroutine(MoveObject(ImageProbC.transform, ImageProbC.transform.position, RespuestaDelMismoColor(ImageFraseC.GetComponent<Button>().image.color), 2f));
-            StartCoroutine(MoveObject(ImageProbD.transform, ImageProbD.transform.position, RespuestaDelMismoColor(ImageFraseD.GetComponent<Button>().image.color), 2f));
+            StartCoroutine(MoveObject(ImageProbA.transform, ImageProbA.transform.position, RespuestaDelMismoColor(ImageProbA.GetComponent<Button>().image.color), 2f));
+            StartCoroutine(MoveObject(ImageProbB.transform, ImageProbB.transform.position, RespuestaDelMismoColor(ImageProbB.GetComponent<Button>().image.color), 2f));
+            StartCoroutine(MoveObject(ImageProbC.transform, ImageProbC.transform.position, RespuestaDelMismoColor(ImageProbC.GetComponent<Button>().image.color), 2f));
+            StartCoroutine(MoveObject(ImageProbD.transform, ImageProbD.transform.position, RespuestaDelMismoColor(ImageProbD.GetComponent<Button>().image.color), 2f));
 
         }
 

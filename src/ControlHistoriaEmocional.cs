@@ -150,9 +150,9 @@ public class ControlHistoriaEmocional : MonoBehaviour
 
 	public void NextClickado()
 	{
-		if(cancionFondo)
+		if(sonidoBotones)
 		{
-			SoundManager.instance.PlayMusic(cancionFondo);
+			SoundManager.instance.PlaySingle(sonidoBotones);
 		}
 
 		// Clicks after the final line change nothing.
@@ -193,9 +193,9 @@ public class ControlHistoriaEmocional : MonoBehaviour
 
 	public void OkClickado()
 	{
-		if(cancionFondo)
+		if(sonidoBotones)
 		{
-			SoundManager.instance.PlayMusic(cancionFondo);
+			SoundManager.instance.PlaySingle(sonidoBotones);
 		}
 
 		CanvasDialogo.SetActive(false);

@@ -102,9 +102,9 @@ public class ControlHistoriaFamilia : MonoBehaviour
 	
 	public void NextClickado()
 	{
-		if(cancionFondo)
+		if(sonidoBotones)
 		{
-			SoundManager.instance.PlayMusic(cancionFondo);
+			SoundManager.instance.PlaySingle(sonidoBotones);
 		}
 
 		// Stops at numfrases, so extra clicks are ignored.
@@ -145,9 +145,9 @@ public class ControlHistoriaFamilia : MonoBehaviour
 	
 	public void OkClickado()
 	{
-		if(cancionFondo)
+		if(sonidoBotones)
 		{
-			SoundManager.instance.PlayMusic(cancionFondo);
+			SoundManager.instance.PlaySingle(sonidoBotones);
 		}
 
 		CanvasDialogo.SetActive(false);

@@ -33,6 +33,10 @@ public static class Consola
 			case "type":
 				Buscar(p[1]).GetComponent<Text>().text = p.Length > 2 ? p[2] : "";
 				break;
+			case "toggle":
+				Toggle casilla = Buscar(p[1]).GetComponent<Toggle>();
+				casilla.isOn = !casilla.isOn;
+				break;
 			case "send":
 				string[] q = linea.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 				GameObject otro = q.Length > 3 ? Buscar(q[3]) : null;
@@ -51,7 +55,10 @@ public static class Consola
 			default:
 				throw new ArgumentException("unknown command: " + p[0]);
 		}
+		string escena = Application.loadedLevelName;
 		EngineHost.Frame();
+		// A scene loaded at the end of that frame starts on the next one.
+		if (Application.loadedLevelName != escena) EngineHost.Frame();
 	}
 
 	/// <summary>What a UI button's OnClick does: Script.Method on the first active object holding it, or Object/Script.Method.</summary>

@@ -37,6 +37,14 @@ public static partial class Escenas
 		return g;
 	}
 
+	/// <summary>A prefab with the given scripts: kept outside the scene until a script instantiates it.</summary>
+	public static GameObject Prefab(string nombre, params Type[] scripts)
+	{
+		GameObject g = EngineHost.CreatePrefab(nombre);
+		foreach (Type t in scripts) g.AddComponent(t);
+		return g;
+	}
+
 	/// <summary>A label whose scene text is given (often the key its script looks up).</summary>
 	public static Text Texto(string nombre, string texto)
 	{

@@ -163,7 +163,8 @@ namespace UnityEngine
 			if (c.terminada) return;
 			if (!c.duenio) { c.terminada = true; return; }
 			if (c.esperando is WaitForSeconds w && Time.time + 1e-4f < w.hasta) return;
-			if (c.esperando is WWW www && !www.isDone) return;
+			// Frames here take no real time: the reply is awaited so that it comes the frame after the request.
+			if (c.esperando is WWW www) System.Threading.SpinWait.SpinUntil(() => www.isDone);
 			if (c.esperando is Coroutine otra && !otra.terminada) return;
 			c.esperando = null;
 			while (c.pila.Count > 0)

@@ -34,6 +34,15 @@ namespace UnityEngine
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
+		/// <summary>Rotation by z, then x, then y degrees, as Unity applies Euler angles.</summary>
+		public static Quaternion Euler(float x, float y, float z)
+		{
+			double r = Math.PI / 360.0;
+			double cx = Math.Cos(x * r), sx = Math.Sin(x * r), cy = Math.Cos(y * r), sy = Math.Sin(y * r), cz = Math.Cos(z * r), sz = Math.Sin(z * r);
+			return new Quaternion((float)(cy * sx * cz + sy * cx * sz), (float)(sy * cx * cz - cy * sx * sz),
+				(float)(cy * cx * sz - sy * sx * cz), (float)(cy * cx * cz + sy * sx * sz));
+		}
+
 		public static Quaternion FromToRotation(Vector3 desde, Vector3 hacia)
 		{
 			Vector3 a = desde.normalized, b = hacia.normalized;

@@ -34,7 +34,8 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void LoadLevel(string escena) { EngineHost.escenaPendiente = escena; }
-		public static void Quit() { EngineHost.QuitRequested = true; }
+		/// <summary>Ends the host; saved settings are written, as Unity does on quit.</summary>
+		public static void Quit() { PlayerPrefs.Save(); EngineHost.QuitRequested = true; }
 	}
 
 	public static class Resources
@@ -61,7 +62,7 @@ namespace UnityEngine
 		public void SetColor(string nombre, Color valor) { colores[nombre] = valor; }
 	}
 
-	/// <summary>Saved settings, kept in a file (PlayerPrefs.txt in Folder) so they survive a restart.</summary>
+	/// <summary>Saved settings, written to a file (PlayerPrefs.txt in Folder) by Save and on quit, so they survive a restart.</summary>
 	public static class PlayerPrefs
 	{
 		public static string Folder = Environment.GetEnvironmentVariable("PLAYERPREFS_DIR") ?? ".";
@@ -96,7 +97,7 @@ namespace UnityEngine
 			Directory.CreateDirectory(Folder);
 			File.WriteAllLines(Fichero, Valores.Select(p => p.Key + "\t" + p.Value));
 		}
-		private static void Poner(string clave, string v) { Valores[clave] = v; Save(); }
+		private static void Poner(string clave, string v) { Valores[clave] = v; }
 	}
 
 	public class WWWForm

@@ -19,7 +19,12 @@ namespace UnityEngine.UI
 		public void Select() { seleccionado = true; }
 	}
 
-	public class Slider : Behaviour { public float value; }
+	/// <summary>Like Unity's slider, its value stays between 0 and 1.</summary>
+	public class Slider : Behaviour
+	{
+		private float valor;
+		public float value { get { return valor; } set { valor = value < 0f ? 0f : value > 1f ? 1f : value; } }
+	}
 	public class Toggle : Behaviour { public bool isOn; }
 }
 
