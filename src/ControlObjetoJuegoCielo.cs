@@ -134,7 +134,7 @@ public class ControlObjetoJuegoCielo : MonoBehaviour {
     				Debug.Log("EEE");
 					if(iPuntuacion < 10){
 						Barritas.GetComponent<ControlBarras>().ActualizarBarraEmocional(cM.arrayMisiones[cM.misionActiva].valorBonus1);
-					}else if(iPuntuacion <= 30){
+					}else if(iPuntuacion < 30){
 						Barritas.GetComponent<ControlBarras>().ActualizarBarraEmocional(cM.arrayMisiones[cM.misionActiva].valorBonus1 * 2);
 					}else if(iPuntuacion >= 30){
 						Barritas.GetComponent<ControlBarras>().ActualizarBarraEmocional(cM.arrayMisiones[cM.misionActiva].valorBonus1 * 3);

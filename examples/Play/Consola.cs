@@ -46,6 +46,9 @@ public static class Consola
 			case "axis":
 				EngineHost.SetAxis(p[1], float.Parse(p[2], CultureInfo.InvariantCulture));
 				break;
+			case "seed":
+				UnityEngine.Random.InitState(int.Parse(p[1]));
+				return;
 			case "wait":
 				EngineHost.Run(float.Parse(p[1], CultureInfo.InvariantCulture));
 				return;
