@@ -1,54 +1,10 @@
-using UnityEngine;
-
-
 /// <summary>
 /// Ending text when the money goal is not reached (on PanelDineroo).
-/// Sibling of ControlFinalaEmocional: shows "*perderDinero1" to "*perderDineroN"
-/// of escenaFinal's language file on TextoIntroDinero.
+/// Like ControlFinalFamilia: shows "*perderDinero1" to "*perderDineroN" of escenaFinal's language file on TextoIntroDinero.
 /// </summary>
-public class ControlFinalDinero : MonoBehaviour {
+public class ControlFinalDinero : ControlFinalFamilia {
 
-	private ControlIdiomaManager IM;
-
-	public int numfrases;
-	private int fraseActual;
-
-	private GameObject gTextoIntro;
-
-	/// <summary>
-	/// Resets to the first line on every call. The second SetTexto argument is true only for the
-	/// last line; with numfrases 1 the first line is already final.
-	/// </summary>
-	public void PonerTexto(){
-		IM = GameObject.Find("IdiomaManager").GetComponent<ControlIdiomaManager>();
-		fraseActual = 1;
-		gTextoIntro = GameObject.Find("TextoIntroDinero");
-
-		if(fraseActual == numfrases){
-			gTextoIntro.GetComponent<TextTyperDialogos> ().SetTexto (IM.getText ("*perderDinero" + fraseActual), true);
-
-		}else{
-			gTextoIntro.GetComponent<TextTyperDialogos> ().SetTexto (IM.getText ("*perderDinero" + fraseActual),false);
-		}
-
-	}
-
-	/// <summary>
-	/// Advances only while another line exists; later clicks change nothing.
-	/// </summary>
-	public void NextClickado(){
-		if(fraseActual+1<=numfrases){
-
-			fraseActual++;
-
-			if(fraseActual == numfrases){
-				gTextoIntro.GetComponent<TextTyperDialogos> ().SetTexto (IM.getText ("*perderDinero" + fraseActual), true);
-
-			}else{
-				gTextoIntro.GetComponent<TextTyperDialogos> ().SetTexto (IM.getText ("*perderDinero" + fraseActual),false);
-			}
-		}
-
-	}
+	protected override string nombreTexto { get { return "TextoIntroDinero"; } }
+	protected override string prefijoFrase { get { return "*perderDinero"; } }
 
 }

@@ -5,7 +5,8 @@ using System.Collections;
 /// <summary>
 /// Types a dialogue line into the Text on this object, a letter at a time. While a line is not
 /// the last one the Next button shows; on the last line Next hides and Ok shows once the line is
-/// fully typed. A new call replaces the line being typed.
+/// fully typed. A new call replaces the line being typed. TextTyperAlertas and
+/// TextTyperTrueFalse type the same way.
 /// </summary>
 public class TextTyperDialogos : MonoBehaviour {
 
@@ -21,17 +22,21 @@ public class TextTyperDialogos : MonoBehaviour {
 
 	public void SetTexto(string texto, bool ultimaFrase)
 	{
-		tTexto = GetComponent<Text>();
-		iEscritura++;
-
 		botonOk.SetActive(false);
 		botonNext.SetActive(!ultimaFrase);
-
-		tTexto.text = "";
-		StartCoroutine(Escribir(texto, ultimaFrase, iEscritura));
+		Escribir(texto, ultimaFrase ? botonOk : null);
 	}
 
-	IEnumerator Escribir(string texto, bool ultimaFrase, int iVez)
+	/// <summary>Types the text, then shows the given buttons.</summary>
+	protected void Escribir(string texto, params GameObject[] botonesAlFinal)
+	{
+		tTexto = GetComponent<Text>();
+		iEscritura++;
+		tTexto.text = "";
+		StartCoroutine(Teclear(texto, botonesAlFinal, iEscritura));
+	}
+
+	IEnumerator Teclear(string texto, GameObject[] botonesAlFinal, int iVez)
 	{
 		for (int i = 0; i < texto.Length; i++)
 		{
@@ -41,9 +46,12 @@ public class TextTyperDialogos : MonoBehaviour {
 			if (iVez != iEscritura) yield break;
 		}
 
-		if (ultimaFrase)
+		foreach (GameObject boton in botonesAlFinal)
 		{
-			botonOk.SetActive(true);
+			if (boton)
+			{
+				boton.SetActive(true);
+			}
 		}
 	}
 }

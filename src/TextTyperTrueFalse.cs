@@ -1,22 +1,13 @@
 using UnityEngine;
-using UnityEngine.UI;
-using System.Collections;
 
 /// <summary>
 /// Typer of the true/false quiz (on TextPregunta and TextRespuesta). The question is typed and
 /// then ButtonTrue and ButtonFalse show; the explanation is typed and then ButtonOk shows.
 /// </summary>
-public class TextTyperTrueFalse : MonoBehaviour {
+public class TextTyperTrueFalse : TextTyperDialogos {
 
 	private GameObject botonTrue;
 	private GameObject botonFalse;
-	private GameObject botonOk;
-
-	private const float fPausaLetra = 0.02f;
-
-	private Text tTexto;
-	// Counts the calls; a typing coroutine stops as soon as a newer call starts.
-	private int iEscritura;
 
 	void Awake () {
 		// The buttons are found here, before ControlEscenaMagico hides them in its Start.
@@ -27,37 +18,11 @@ public class TextTyperTrueFalse : MonoBehaviour {
 
 	public void SetTextoPregunta(string texto)
 	{
-		tTexto = GetComponent<Text>();
-		iEscritura++;
-		tTexto.text = "";
-		StartCoroutine(Escribir(texto, true, iEscritura));
+		Escribir(texto, botonTrue, botonFalse);
 	}
 
 	public void SetTextoRespuesta(string texto)
 	{
-		tTexto = GetComponent<Text>();
-		iEscritura++;
-		tTexto.text = "";
-		StartCoroutine(Escribir(texto, false, iEscritura));
-	}
-
-	IEnumerator Escribir(string texto, bool esPregunta, int iVez)
-	{
-		for (int i = 0; i < texto.Length; i++)
-		{
-			tTexto.text += texto[i];
-			yield return new WaitForSeconds(fPausaLetra);
-			if (iVez != iEscritura) yield break;
-		}
-
-		if (esPregunta)
-		{
-			botonTrue.SetActive(true);
-			botonFalse.SetActive(true);
-		}
-		else
-		{
-			botonOk.SetActive(true);
-		}
+		Escribir(texto, botonOk);
 	}
 }
