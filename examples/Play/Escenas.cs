@@ -4,8 +4,10 @@
 // own file (EscenasInicio, EscenasCuenta, EscenasApuestas, EscenasPreguntas, EscenasPaseo).
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 public static partial class Escenas
 {
@@ -51,6 +53,23 @@ public static partial class Escenas
 		Text t = new GameObject(nombre).AddComponent<Text>();
 		t.text = texto;
 		return t;
+	}
+
+	/// <summary>An object with the given scripts placed under a parent.</summary>
+	public static GameObject Hijo(GameObject padre, string nombre, params Type[] scripts)
+	{
+		GameObject g = Objeto(nombre, scripts);
+		g.transform.SetParent(padre.transform);
+		return g;
+	}
+
+	/// <summary>Sets a script's scene reference, removing the blank object the engine stand-in had filled the field with.</summary>
+	public static void Referencia(Component c, string campo, Object valor)
+	{
+		FieldInfo f = c.GetType().GetField(campo);
+		Object blanco = f.GetValue(c) as Object;
+		if (blanco) Object.DestroyImmediate(blanco is Component b ? b.gameObject : blanco);
+		f.SetValue(c, valor);
 	}
 
 	/// <summary>Objects placed under a parent, so that hiding the parent hides them.</summary>

@@ -14,8 +14,7 @@ public static partial class Escenas
 		t["escenaRuleta"] = () =>
 		{
 			ControlJuegoRuleta ruleta = Objeto("objetoJuegoRuleta", typeof(ControlJuegoRuleta)).GetComponent<ControlJuegoRuleta>();
-			UnityEngine.Object.DestroyImmediate(ruleta.PrefabRuleton);
-			ruleta.PrefabRuleton = Prefab("PrefabRuleton", typeof(ControlRuleton));
+			Referencia(ruleta, "PrefabRuleton", Prefab("PrefabRuleton", typeof(ControlRuleton)));
 			ComunApuestas(true);
 			// AceptarApuesta switches the main camera off while the wheel spins.
 			Objeto("Main Camera", typeof(Camera)).tag = "MainCamera";

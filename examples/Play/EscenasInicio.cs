@@ -1,7 +1,6 @@
 // Scene table: the opening scenes, the character choice, the intro and the city.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -117,14 +116,6 @@ public static partial class Escenas
 					Referencia(ciudad, "g" + s, Prefab(s.ToString()));
 		}
 
-		/// <summary>An object with the given scripts placed under a parent.</summary>
-		static GameObject Hijo(GameObject padre, string nombre, params Type[] scripts)
-		{
-			GameObject g = Objeto(nombre, scripts);
-			g.transform.SetParent(padre.transform);
-			return g;
-		}
-
 		/// <summary>A text typed by TextTyperDialogos, with its Next and Ok buttons (shown or hidden to begin with).</summary>
 		static GameObject Dialogo(string nombre, GameObject next, GameObject ok, bool visibles)
 		{
@@ -141,14 +132,6 @@ public static partial class Escenas
 		{
 			TextTyperAlertas typer = Hijo(panel, texto, typeof(Text), typeof(TextTyperAlertas)).GetComponent<TextTyperAlertas>();
 			Referencia(typer, "botonOk", Hijo(panel, boton));
-		}
-
-		/// <summary>Sets a script's scene reference, dropping the blank object the engine stand-in had filled it with.</summary>
-		static void Referencia(Component c, string campo, Object valor)
-		{
-			FieldInfo f = c.GetType().GetField(campo);
-			if (f.GetValue(c) is GameObject blanco) Object.DestroyImmediate(blanco);
-			f.SetValue(c, valor);
 		}
 	}
 }

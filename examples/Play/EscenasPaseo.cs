@@ -32,27 +32,12 @@ public static partial class Escenas
 	// The scenes of this file and their helpers, apart from the other parts of the table.
 	static class TablaPaseo
 	{
-		/// <summary>An object with the given scripts placed under a parent.</summary>
-		internal static GameObject Hijo(GameObject padre, string nombre, params Type[] scripts)
-		{
-			GameObject g = Objeto(nombre, scripts);
-			g.transform.SetParent(padre.transform);
-			return g;
-		}
-
 		/// <summary>A part of a prefab (kept outside the scene like its prefab).</summary>
 		internal static GameObject PrefabHijo(GameObject padre, string nombre, params Type[] scripts)
 		{
 			GameObject g = Prefab(nombre, scripts);
 			g.transform.SetParent(padre.transform);
 			return g;
-		}
-
-		/// <summary>Sets a script's object field, removing the blank object the field was filled with.</summary>
-		internal static void Poner(ref GameObject campo, GameObject valor)
-		{
-			UnityEngine.Object.DestroyImmediate(campo);
-			campo = valor;
 		}
 
 		internal static GameObject Punto(string nombre, float x, float z)
@@ -152,7 +137,7 @@ public static partial class Escenas
 				GameObject canion = Objeto("canionRocas" + i, typeof(ControlCanion));
 				canion.transform.position = new Vector3(-30, 2, -20 - 10 * i);
 				canion.transform.rotation = Quaternion.FromToRotation(Vector3.forward, new Vector3(1, 0, 0));
-				Poner(ref canion.GetComponent<ControlCanion>().Roca, roca);
+				Referencia(canion.GetComponent<ControlCanion>(), "Roca", roca);
 			}
 
 			// The pizza walk goes from client to pizzeria (odd points) and back; the others go from place to place.
@@ -167,14 +152,14 @@ public static partial class Escenas
 			foreach (string amigo in new[] { "chino", "choni", "deportista", "freak", "gordo", "malote", "negra", "pija" })
 				secundarios.Add(Personaje(amigo));
 			c.secundarios = secundarios.ToArray();
-			Poner(ref c.gPizzero, Personaje("pizzero"));
+			Referencia(c, "gPizzero", Personaje("pizzero"));
 
 			GameObject hermano = Prefab("hermano", typeof(Rigidbody), typeof(Animator), typeof(ControlSecundarioPerseguidor), typeof(ControlHermanito));
-			Poner(ref c.ghermano, hermano);
+			Referencia(c, "ghermano", hermano);
 
 			GameObject llama = Prefab("llama", typeof(Renderer), typeof(ControlFlamaPaseo));
 			foreach (string parte in new[] { "Ray", "Sparkles", "Ring" }) PrefabHijo(llama, parte, typeof(Renderer));
-			Poner(ref c.gParticle, llama);
+			Referencia(c, "gParticle", llama);
 		}
 
 		/// <summary>A walk character: its script is off until the walk places it at a destination.</summary>

@@ -69,10 +69,8 @@ public static partial class Escenas
 		}
 		ControlEscenaProbabilidades c = Objeto("ControlEscena", typeof(ControlEscenaProbabilidades)).GetComponent<ControlEscenaProbabilidades>();
 		// The right/wrong marks are prefabs, not scene objects.
-		UnityEngine.Object.DestroyImmediate(c.imagenAcierto);
-		UnityEngine.Object.DestroyImmediate(c.imagenError);
-		c.imagenAcierto = Prefab("ImagenAcierto", typeof(Image));
-		c.imagenError = Prefab("ImagenError", typeof(Image));
+		Referencia(c, "imagenAcierto", Prefab("ImagenAcierto", typeof(Image)));
+		Referencia(c, "imagenError", Prefab("ImagenError", typeof(Image)));
 	}
 
 	/// <summary>A Historia scene: one dialogue typed into TextoIntro, its Next and Ok buttons under it.</summary>

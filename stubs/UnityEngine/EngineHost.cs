@@ -28,7 +28,8 @@ namespace UnityEngine
 		private class Invocacion { public MonoBehaviour mb; public string metodo; public float hora; }
 
 		internal static int SiguienteOrden() { return contador++; }
-		internal static void Registrar(GameObject g) { objetos.Add(g); nombresVistos.Add(g.name); }
+		internal static void Registrar(GameObject g) { objetos.Add(g); Nombrado(g.name); }
+		internal static void Nombrado(string nombre) { nombresVistos.Add(nombre); }
 
 		/// <summary>Every live object of the loaded scene (prefabs left out), in creation order.</summary>
 		public static IEnumerable<GameObject> Escena() { return objetos.Where(g => !g.destruido && !g.esAsset).ToList(); }
@@ -119,7 +120,7 @@ namespace UnityEngine
 		{
 			if (g.esAsset || !g.activeInHierarchy) return;
 			foreach (MonoBehaviour mb in g.componentes.OfType<MonoBehaviour>().ToList())
-				if (!mb.despierto) { mb.despierto = true; Llamar(mb, "Awake", null); }
+				if (!mb.despierto && !mb.destruido) { mb.despierto = true; Llamar(mb, "Awake", null); }
 			foreach (Transform hijo in g.transform.hijos.ToList()) Despertar(hijo.gameObject);
 		}
 

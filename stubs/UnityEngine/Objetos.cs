@@ -55,6 +55,9 @@ namespace UnityEngine
 		public string tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
+		/// <summary>A name given later counts as seen too: Find won't make a blank of it once it is gone.</summary>
+		public override string name { get { return base.name; } set { base.name = value; EngineHost.Nombrado(value); } }
+
 		public GameObject(string nombre)
 		{
 			name = nombre;
