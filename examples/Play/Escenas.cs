@@ -47,6 +47,15 @@ public static partial class Escenas
 		return g;
 	}
 
+	/// <summary>The destination glow prefab, with the script that reacts to the player; its parts Ray, Sparkles and Ring are tinted by mission type.</summary>
+	public static GameObject Llama(string nombre, Type script)
+	{
+		GameObject llama = Prefab(nombre, typeof(Renderer), script);
+		foreach (string parte in new[] { "Ray", "Sparkles", "Ring" })
+			Prefab(parte, typeof(Renderer)).transform.SetParent(llama.transform);
+		return llama;
+	}
+
 	/// <summary>A label whose scene text is given (often the key its script looks up).</summary>
 	public static Text Texto(string nombre, string texto)
 	{

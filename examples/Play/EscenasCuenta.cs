@@ -35,10 +35,6 @@ public static partial class Escenas
 	static void Controles(GameObject canvas, params string[] pares)
 	{
 		for (int i = 0; i < pares.Length; i += 2)
-		{
-			GameObject control = new GameObject(pares[i]);
-			control.transform.SetParent(canvas.transform);
-			Hijos(control, pares[i + 1]);
-		}
+			Hijos(Hijo(canvas, pares[i]), pares[i + 1]);
 	}
 }

@@ -105,10 +105,7 @@ public static partial class Escenas
 
 			ControlCiudad ciudad = Objeto("ControlCiudad", typeof(ControlCiudad)).GetComponent<ControlCiudad>();
 			// The glow at the destination enters the chosen mission; its parts are tinted by mission type.
-			GameObject particula = Prefab("gParticle", typeof(Renderer), typeof(ControlFlamaCiudad));
-			foreach (string n in new[] { "Ray", "Sparkles", "Ring" })
-				EngineHost.CreatePrefab(n).AddComponent<Renderer>().transform.SetParent(particula.transform);
-			Referencia(ciudad, "gParticle", particula);
+			Referencia(ciudad, "gParticle", Llama("gParticle", typeof(ControlFlamaCiudad)));
 			Referencia(ciudad, "imagenErrorPrefab", Prefab("imagenError", typeof(Image)));
 			// The secondary characters waiting at the destinations: one prefab for each g<secundario> field.
 			foreach (TipoSecundario s in Enum.GetValues(typeof(TipoSecundario)))

@@ -32,14 +32,6 @@ public static partial class Escenas
 	// The scenes of this file and their helpers, apart from the other parts of the table.
 	static class TablaPaseo
 	{
-		/// <summary>A part of a prefab (kept outside the scene like its prefab).</summary>
-		internal static GameObject PrefabHijo(GameObject padre, string nombre, params Type[] scripts)
-		{
-			GameObject g = Prefab(nombre, scripts);
-			g.transform.SetParent(padre.transform);
-			return g;
-		}
-
 		internal static GameObject Punto(string nombre, float x, float z)
 		{
 			GameObject g = new GameObject(nombre);
@@ -157,9 +149,7 @@ public static partial class Escenas
 			GameObject hermano = Prefab("hermano", typeof(Rigidbody), typeof(Animator), typeof(ControlSecundarioPerseguidor), typeof(ControlHermanito));
 			Referencia(c, "ghermano", hermano);
 
-			GameObject llama = Prefab("llama", typeof(Renderer), typeof(ControlFlamaPaseo));
-			foreach (string parte in new[] { "Ray", "Sparkles", "Ring" }) PrefabHijo(llama, parte, typeof(Renderer));
-			Referencia(c, "gParticle", llama);
+			Referencia(c, "gParticle", Llama("llama", typeof(ControlFlamaPaseo)));
 		}
 
 		/// <summary>A walk character: its script is off until the walk places it at a destination.</summary>
