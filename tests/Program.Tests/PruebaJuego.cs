@@ -37,4 +37,29 @@ public abstract class PruebaJuego : IDisposable
 	protected static string Escena { get { return Application.loadedLevelName; } }
 	protected static ControlDatosGlobales Datos { get { return GameObject.Find("DatosGlobales").GetComponent<ControlDatosGlobales>(); } }
 	protected static ControlMisiones Misiones { get { return GameObject.Find("MisionesGlobales").GetComponent<ControlMisiones>(); } }
+
+	/// <summary>The scene's text of a key, which its language file must hold.</summary>
+	protected static string Clave(string clave)
+	{
+		string texto = GameObject.Find("IdiomaManager").GetComponent<ControlIdiomaManager>().getText(clave);
+		Assert.NotEqual(clave, texto);
+		return texto;
+	}
+
+	/// <summary>What the city leaves when it enters a mission: the mission chosen and in play, its scene loaded.</summary>
+	protected static void Entrar(int mision, string escena)
+	{
+		Misiones.misionActiva = mision;
+		Misiones.estado = TipoEstado.enJuego;
+		Ejecutar("load " + escena);
+	}
+
+	/// <summary>Back in the city after the first day's mission: the day advanced, the mission recorded and no longer in play.</summary>
+	protected static void Vuelta(int mision)
+	{
+		Assert.Equal("escenaCiudad", Escena);
+		Assert.Equal(1, Datos.dia);
+		Assert.Equal(mision, Datos.aMisionesJugadas[0]);
+		Assert.Equal(TipoEstado.nada, Misiones.estado);
+	}
 }

@@ -7,7 +7,6 @@ using Xunit;
 
 public class PruebasApuestas : PruebaJuego
 {
-	static string Clave(string clave) { return GameObject.Find("IdiomaManager").GetComponent<ControlIdiomaManager>().getText(clave); }
 	static float Cash { get { return Datos.fDineroCash; } }
 
 	/// <summary>The phone's first offer is the mission (the seed rolls it), its bet alert's Ok, then the Player at the destination.</summary>

@@ -76,11 +76,6 @@ public class PruebasCuenta : PruebaJuego, IDisposable
 		return Activo("PanelMessage") ? Texto("TextMessage") : null;
 	}
 
-	static string Clave(string clave)
-	{
-		return GameObject.Find("IdiomaManager").GetComponent<ControlIdiomaManager>().getText(clave);
-	}
-
 	[Theory]
 	[InlineData("JugarPulsado", "ana", "secreto", "15", "Bilbo", true)]
 	[InlineData("JokatuPulsado", "iker", "pasahitza", "40", "Getxo", false)]

@@ -86,12 +86,12 @@ public class PruebasInicio : PruebaJuego
 			for (int l = 1; l <= lineas; l++, frase++)
 			{
 				if (l > 1) Ejecutar("click ControlIntro.NextClickado", "wait 3");
-				Assert.Equal(Idioma.getText("*frase" + frase), Texto(texto));
+				Assert.Equal(Clave("*frase" + frase), Texto(texto));
 				Assert.Equal(l < lineas, Activo("BotonNext" + paneles[p]));
 				Assert.Equal(l == lineas, Activo("BotonOK" + paneles[p]));
 			}
 			Ejecutar("click ControlIntro.NextClickado", "wait 3");
-			Assert.Equal(Idioma.getText("*frase" + (frase - 1)), Texto(texto));
+			Assert.Equal(Clave("*frase" + (frase - 1)), Texto(texto));
 			Assert.True(Activo("Panel" + paneles[p]));
 			for (int b = 1; b < barras.Length; b++) Assert.Equal(b == p, Late(barras[b]));
 			Ejecutar("click ControlIntro.Ok" + paneles[p] + "Clickado", "wait 3");
@@ -109,12 +109,12 @@ public class PruebasInicio : PruebaJuego
 		for (int i = 1; i <= 10; i++)
 		{
 			if (i > 1) Ejecutar("click ControlCiudad.NextMensajeInicialClickado", "wait 3");
-			Assert.Equal(Idioma.getText("*objetivo" + i), Texto("TextMensajeInicial"));
+			Assert.Equal(Clave("*objetivo" + i), Texto("TextMensajeInicial"));
 			Assert.Equal(i == 3, Activo("ImagenInicial"));
 			Assert.Equal(i == 10, Activo("BotonOkMensajeInicial"));
 		}
 		Ejecutar("click ControlCiudad.NextMensajeInicialClickado", "wait 3");
-		Assert.Equal(Idioma.getText("*objetivo10"), Texto("TextMensajeInicial"));
+		Assert.Equal(Clave("*objetivo10"), Texto("TextMensajeInicial"));
 		Ejecutar("click ControlCiudad.OkMensajeInicialClickado");
 		Assert.False(Activo("PanelMensajeInicial"));
 		Assert.True(Andando);
@@ -226,7 +226,7 @@ public class PruebasInicio : PruebaJuego
 		Assert.Equal(esperada > 0, Activo("PanelAlertasApostar"));
 		Assert.Equal(esperada == 0, Andando);
 		if (esperada == 0) return;
-		Assert.Equal(Idioma.getText("*alerta" + esperada), Texto("TextAlertasApostar"));
+		Assert.Equal(Clave("*alerta" + esperada), Texto("TextAlertasApostar"));
 		Assert.True(Datos.esAlertaMostrada(esperada));
 		Ejecutar("click ControlCiudad.BotonOkAlertaApuetaPulsado");
 		Assert.False(Activo("PanelAlertasApostar"));
@@ -262,7 +262,7 @@ public class PruebasInicio : PruebaJuego
 		Assert.Equal(esperada > 0, Activo("PanelAlertasEntrada"));
 		Assert.Equal(esperada == 0, Activo("BotonMensaje"));
 		if (esperada == 0) return;
-		Assert.Equal(Idioma.getText("*alerta" + esperada), Texto("TextAlertasEntrada"));
+		Assert.Equal(Clave("*alerta" + esperada), Texto("TextAlertasEntrada"));
 		Assert.True(Datos.esAlertaMostrada(esperada));
 		Assert.False(Andando);
 		Ejecutar("click ControlCiudad.BotonOkAlertaEntrarCityPulsado");
@@ -287,21 +287,21 @@ public class PruebasInicio : PruebaJuego
 		Assert.True(Activo("CanvasMovilMenu" + s));
 		Assert.False(Activo("BotonMenu"));
 		Assert.Equal(salir, Texto("TextBotonSalir"));
-		Assert.Equal(Idioma.getText(otro == "Euskera" ? "*euskera" : "*castellano"), Texto("TextBotonIdioma"));
+		Assert.Equal(Clave(otro == "Euskera" ? "*euskera" : "*castellano"), Texto("TextBotonIdioma"));
 		Ejecutar("click ControlCiudad.PulsadoBotonMensajeMovilUI");
 		Assert.False(Activo("CanvasMovil" + s));
 
 		Ejecutar("click ControlCiudad.BotonIdiomaPulsado");
 		Assert.Equal(otro, Datos.idioma);
 		Assert.Equal(salirOtro, Texto("TextBotonSalir"));
-		Assert.Equal(Idioma.getText(idioma == "Euskera" ? "*euskera" : "*castellano"), Texto("TextBotonIdioma"));
+		Assert.Equal(Clave(idioma == "Euskera" ? "*euskera" : "*castellano"), Texto("TextBotonIdioma"));
 		Assert.Equal(otro, PlayerPrefs.GetString("idioma"));
 
-		Assert.Equal(Idioma.getText("*sonidooff"), Texto("TextBotonSonido"));
+		Assert.Equal(Clave("*sonidooff"), Texto("TextBotonSonido"));
 		Ejecutar("click ControlCiudad.BotonSonidoPulsado");
 		Assert.False(Datos.bsonidos);
 		Assert.False(Musica.isPlaying);
-		Assert.Equal(Idioma.getText("*sonidoon"), Texto("TextBotonSonido"));
+		Assert.Equal(Clave("*sonidoon"), Texto("TextBotonSonido"));
 		Ejecutar("click ControlCiudad.BotonSonidoPulsado");
 		Assert.True(Datos.bsonidos);
 		Assert.True(Musica.isPlaying);
@@ -315,7 +315,6 @@ public class PruebasInicio : PruebaJuego
 	}
 
 	static AudioSource Musica { get { return SoundManager.instance.musicSource; } }
-	static ControlIdiomaManager Idioma { get { return GameObject.Find("IdiomaManager").GetComponent<ControlIdiomaManager>(); } }
 	static bool Andando { get { return Consola.Buscar(Datos.bChico ? "chico" : "chica").GetComponent<UnityChanControlScriptWithRgidBodyJoystick>().enabled; } }
 	static TipoMision Tipo(int mision) { return Misiones.arrayMisiones[mision].tipoDeMision; }
 	static bool Apuesta(int mision) { return mision <= 10 && mision != 8; }
@@ -325,7 +324,7 @@ public class PruebasInicio : PruebaJuego
 	static int Oferta(int boton)
 	{
 		string texto = Texto("TextBoton" + boton);
-		int m = Array.FindIndex(Misiones.arrayMisiones, x => Idioma.getText("*" + x.nombreMision) == texto);
+		int m = Array.FindIndex(Misiones.arrayMisiones, x => Clave("*" + x.nombreMision) == texto);
 		Assert.True(m >= 0, "unknown offer label: " + texto);
 		return m;
 	}

@@ -3,43 +3,17 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Missions entered as the city leaves them (mission chosen, in play), and their return.</summary>
-public abstract class PruebaPaseo : PruebaJuego
-{
-	protected static void Entrar(int mision, string escena)
-	{
-		Misiones.misionActiva = mision;
-		Misiones.estado = TipoEstado.enJuego;
-		Ejecutar("load " + escena, "wait 3");
-	}
-
-	/// <summary>The scene's text of a key, which its language file must hold.</summary>
-	protected static string Idioma(string clave)
-	{
-		string texto = GameObject.Find("IdiomaManager").GetComponent<ControlIdiomaManager>().getText(clave);
-		Assert.NotEqual(clave, texto);
-		return texto;
-	}
-
-	protected static void Vuelta(int mision)
-	{
-		Assert.Equal("escenaCiudad", Escena);
-		Assert.Equal(1, Datos.dia);
-		Assert.Equal(mision, Datos.aMisionesJugadas[0]);
-		Assert.Equal(TipoEstado.nada, Misiones.estado);
-	}
-}
-
-public class PruebasPaseo : PruebaPaseo
+public class PruebasPaseo : PruebaJuego
 {
 	/// <summary>The walk's dialogue: title, three lines, Ok into the city walk.</summary>
 	static void Dialogo(int mision, string escena)
 	{
 		Entrar(mision, escena);
-		Assert.Equal(Idioma("*titulo"), Texto("TextTitulo"));
-		Assert.Equal(Idioma("*frase1"), Texto("TextoIntro"));
+		Ejecutar("wait 3");
+		Assert.Equal(Clave("*titulo"), Texto("TextTitulo"));
+		Assert.Equal(Clave("*frase1"), Texto("TextoIntro"));
 		Ejecutar("click ControlPaseoAmistad.NextClickado", "click ControlPaseoAmistad.NextClickado", "wait 3");
-		Assert.Equal(Idioma("*frase3"), Texto("TextoIntro"));
+		Assert.Equal(Clave("*frase3"), Texto("TextoIntro"));
 		Assert.True(Activo("botonOk"));
 		Ejecutar("click ControlPaseoAmistad.OkClickado", "wait 0.1");
 		Assert.Equal("escenaCiudadPaseo", Escena);
@@ -60,7 +34,7 @@ public class PruebasPaseo : PruebaPaseo
 	{
 		for (int i = 0; i < 300 && Escena == "escenaCiudadPaseo"; i++) Ejecutar("wait 0.5");
 		Assert.Equal(escena, Escena);
-		Assert.Equal(Idioma("*resultado") + " " + mostrado, Texto("TextFinal"));
+		Assert.Equal(Clave("*resultado") + " " + mostrado, Texto("TextFinal"));
 		Ejecutar("wait 6");
 		Vuelta(mision);
 		Assert.DoesNotContain(EngineHost.Escena(), g => g.name == "ObjetoPaseo");

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class PruebasPaseoFinal : PruebaPaseo
+public class PruebasPaseoFinal : PruebaJuego
 {
 	static readonly string[] finales = { "Bien", "MalDinero", "MalFamilia", "MalAmistad", "MalEmocional" };
 
@@ -33,17 +33,17 @@ public class PruebasPaseoFinal : PruebaPaseo
 		string panel = "Panel" + final + final[final.Length - 1];
 		Assert.False(Activo("BarritasSumar"));
 		Assert.Equal(new[] { panel }, EngineHost.Escena().Where(g => g.name.StartsWith("Panel") && g.activeInHierarchy).Select(g => g.name));
-		Assert.Equal(Idioma(clave + "1"), Texto("TextoIntro" + final));
+		Assert.Equal(Clave(clave + "1"), Texto("TextoIntro" + final));
 		Ejecutar("click " + script + ".NextClickado", "click " + script + ".NextClickado", "wait 3");
-		Assert.Equal(Idioma(clave + "3"), Texto("TextoIntro" + final));
+		Assert.Equal(Clave(clave + "3"), Texto("TextoIntro" + final));
 		Assert.True(Activo("botonOk"));
 		// A click past the last line changes nothing.
 		Ejecutar("click " + script + ".NextClickado", "wait 3");
-		Assert.Equal(Idioma(clave + "3"), Texto("TextoIntro" + final));
+		Assert.Equal(Clave(clave + "3"), Texto("TextoIntro" + final));
 
 		Ejecutar("click ControlObjetoEscenaFinal.PulsarBotonFinal", "wait 2");
 		Assert.False(Activo("CanvasTextos"));
-		Assert.Equal(Idioma("*introduceSugerencia"), Texto("TextInputSugerencia"));
+		Assert.Equal(Clave("*introduceSugerencia"), Texto("TextInputSugerencia"));
 		Ejecutar("type TextSugerencia Más misiones con amigos", "click ControlObjetoEscenaFinal.SugerenciaEscrita");
 		Assert.Equal("Más misiones con amigos", Datos.sugerencia);
 		Assert.Equal("Más misiones con amigos", PlayerPrefs.GetString("sugerencia"));

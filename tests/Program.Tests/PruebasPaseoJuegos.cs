@@ -2,20 +2,20 @@
 using UnityEngine;
 using Xunit;
 
-public class PruebasPaseoJuegos : PruebaPaseo
+public class PruebasPaseoJuegos : PruebaJuego
 {
 	/// <summary>The intro's three lines, Ok showing on the last, then Ok.</summary>
 	static void Intro(string intro, string juego)
 	{
-		Assert.Equal(Idioma("*frase1"), Texto("TextoIntro"));
+		Assert.Equal(Clave("*frase1"), Texto("TextoIntro"));
 		Assert.True(Activo("botonNext"));
 		Assert.False(Activo("botonOk"));
 		Ejecutar("click " + intro + ".NextClickado", "click " + intro + ".NextClickado", "wait 3");
-		Assert.Equal(Idioma("*frase3"), Texto("TextoIntro"));
+		Assert.Equal(Clave("*frase3"), Texto("TextoIntro"));
 		Assert.True(Activo("botonOk"));
 		// A click past the last line changes nothing.
 		Ejecutar("click " + intro + ".NextClickado", "wait 3");
-		Assert.Equal(Idioma("*frase3"), Texto("TextoIntro"));
+		Assert.Equal(Clave("*frase3"), Texto("TextoIntro"));
 		Assert.True(Activo("botonOk"));
 		Ejecutar("click " + juego + ".OkIntroTerminado");
 		Assert.False(Activo("CanvasDialogoSimple"));
@@ -35,6 +35,7 @@ public class PruebasPaseoJuegos : PruebaPaseo
 	public void CandyIntroJuegoBandaDePuntosYVuelta(int mision, string escena, int puntos, TipoMision tipo, float barra)
 	{
 		Entrar(mision, escena);
+		Ejecutar("wait 3");
 		Assert.False(Activo("Juego"));
 		Intro("ControlIntroCandy", "ControlJuegoCandy");
 		Assert.True(Activo("Juego"));
@@ -71,6 +72,7 @@ public class PruebasPaseoJuegos : PruebaPaseo
 	{
 		Datos.bChico = chico;
 		Entrar(mision, escena);
+		Ejecutar("wait 3");
 		Assert.False(Activo("JuegoCielo"));
 		Intro("ControlIntroCielo", "ControlObjetoJuegoCielo");
 		string sprite = chico ? "SpriteChico" : "SpriteChica";
@@ -88,7 +90,7 @@ public class PruebasPaseoJuegos : PruebaPaseo
 		// What falls past the player, or hits something else, scores nothing.
 		Choque("ObjetoBueno", "SueloCielo");
 		Choque("ObjetoMalo", "SueloCielo", true);
-		Assert.Equal(Idioma("*puntuacion") + " " + buenos, Texto("ScoreText"));
+		Assert.Equal(Clave("*puntuacion") + " " + buenos, Texto("ScoreText"));
 		for (int i = 0; i < 250 && !Activo("BarritasSumar"); i++) Ejecutar("wait 0.5");
 		Assert.Equal("0", Texto("TextReloj"));
 		Assert.True(Activo("BarritasSumar"));

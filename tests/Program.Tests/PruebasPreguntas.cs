@@ -7,28 +7,11 @@ using Xunit;
 
 public class PruebasPreguntas : PruebaJuego
 {
-	/// <summary>What the city leaves when it enters a mission: the mission active, its scene loaded.</summary>
-	static void Entrar(int mision, string escena)
-	{
-		Misiones.misionActiva = mision;
-		Ejecutar("load " + escena);
-	}
-
-	/// <summary>3 s after the last press the city is back, the day advanced and the mission recorded.</summary>
+	/// <summary>3 s after the last press the city is back.</summary>
 	static void VuelveALaCiudad(int mision)
 	{
 		Ejecutar("wait 3.1");
-		Assert.Equal("escenaCiudad", Escena);
-		Assert.Equal(1, Datos.dia);
-		Assert.Equal(mision, Datos.aMisionesJugadas[0]);
-	}
-
-	/// <summary>The scene's text for a key; the key must be in its language file.</summary>
-	static string Idioma(string clave)
-	{
-		string texto = GameObject.Find("IdiomaManager").GetComponent<ControlIdiomaManager>().getText(clave);
-		Assert.NotEqual(clave, texto);
-		return texto;
+		Vuelta(mision);
 	}
 
 	static double Barra(char b)
@@ -54,7 +37,7 @@ public class PruebasPreguntas : PruebaJuego
 		Assert.False(Activo("ButtonTrue"));
 		Ejecutar("wait 3");
 		Assert.True(Activo("ButtonTrue") && Activo("ButtonFalse"));
-		Assert.Equal(Idioma("*pregunta" + n), Texto("TextPregunta"));
+		Assert.Equal(Clave("*pregunta" + n), Texto("TextPregunta"));
 
 		Ejecutar("click ControlEscenaMagico." + boton + "Pulsado");
 		Assert.True(Activo(acierto ? "CorrectButton" : "WrongButton"));
@@ -63,7 +46,7 @@ public class PruebasPreguntas : PruebaJuego
 		Assert.False(Activo("ButtonOk"));
 		Ejecutar("wait 4");
 		Assert.True(Activo("ButtonOk"));
-		Assert.Equal(Idioma("*respuesta" + n), Texto("TextRespuesta"));
+		Assert.Equal(Clave("*respuesta" + n), Texto("TextRespuesta"));
 
 		Ejecutar("click ControlEscenaMagico.OkPulsado");
 		Assert.Equal(antes + (acierto ? valor : -valor), Barra(barra), 3);
@@ -91,8 +74,8 @@ public class PruebasPreguntas : PruebaJuego
 		Entrar(mision, "escenaProbabilidades");
 		int n = 2 * Misiones.arrayMisiones[mision].parametroEscena - 1;
 		Ejecutar("click ControlEscenaProbabilidadesNueva.PlayPulsado");
-		Assert.Equal(Idioma("*frase" + n), Texto("TextA"));
-		Assert.Equal(Idioma("*frase" + (n + 1)), Texto("TextB"));
+		Assert.Equal(Clave("*frase" + n), Texto("TextA"));
+		Assert.Equal(Clave("*frase" + (n + 1)), Texto("TextB"));
 		Assert.False(Activo("ProbA"));
 
 		Ejecutar("click ControlEscenaProbabilidadesNueva." + boton + "pulsado");
@@ -159,18 +142,18 @@ public class PruebasPreguntas : PruebaJuego
 		Entrar(mision, "escenaHistoria" + escena);
 		double antes1 = Barra(b1), antes2 = Barra(b2);
 		Ejecutar("wait 3");
-		Assert.Equal(Idioma("*frase" + primera), Texto("TextoIntro"));
+		Assert.Equal(Clave("*frase" + primera), Texto("TextoIntro"));
 		Assert.True(Activo("botonNext") && !Activo("botonOk"));
 
 		SoundManager.instance.efxSource.clip = null;
 		Ejecutar(c + "NextClickado", "wait 3");
 		// Next plays the click sound.
 		Assert.Equal("sonidoBotones", SoundManager.instance.efxSource.clip?.name);
-		Assert.Equal(Idioma("*frase" + (primera + 1)), Texto("TextoIntro"));
+		Assert.Equal(Clave("*frase" + (primera + 1)), Texto("TextoIntro"));
 		Assert.True(Activo("botonOk") && !Activo("botonNext"));
 		// Another Next on the last line changes nothing.
 		Ejecutar(c + "NextClickado");
-		Assert.Equal(Idioma("*frase" + (primera + 1)), Texto("TextoIntro"));
+		Assert.Equal(Clave("*frase" + (primera + 1)), Texto("TextoIntro"));
 
 		Ejecutar(c + "OkClickado");
 		Assert.Equal(antes1 + v1, Barra(b1), 3);
