@@ -177,10 +177,10 @@ public class ControlDatosGlobales : MonoBehaviour {
 	}
 
 	// New registration: the progress and the account go back to the start. The title screen's
-	// language and sound choice stay.
+	// language and sound choice stay, and so does a suggestion typed at the ending, which the
+	// register form sends.
 	public void ResetearDatosPartidaNueva(){
 		FormatearDatosGlobalesParaNuevaPartidaEnBD();
-		sugerencia = string.Empty;
 		bChico = true;
 		idPartida = -1;
 		nombre = string.Empty;
@@ -274,7 +274,8 @@ public class ControlDatosGlobales : MonoBehaviour {
 	//////////////////////// WEB
 
 	// Reads the login reply: key=value pairs joined by "*-*", keys named like the register form's
-	// fields plus idPartida. Unknown keys are ignored. The title screen's language and sound choice stay.
+	// fields plus idPartida. Unknown keys are ignored. The title screen's language and sound choice
+	// stay, and so does a suggestion typed at the ending, which the next newPartida form sends.
 	public void CargarDatosdeStreamWeb(string datos){
 		string[] pares = datos.Split(new string[] {separadorWeb}, System.StringSplitOptions.None);
 		foreach (string par in pares) {
@@ -313,7 +314,6 @@ public class ControlDatosGlobales : MonoBehaviour {
 			case "fAmistad": fAmigos = float.Parse(valor); break;
 			case "fEmocional": fEmocional = float.Parse(valor); break;
 			case "dia": dia = int.Parse(valor); break;
-			case "Sugerencia": sugerencia = valor; break;
 			default: break;
 			}
 		}

@@ -3,8 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The stake of the betting games (poker, reta, roulette), shown in the Text on this object.
-/// ButtonMas and ButtonMenos call MasPulsado and MenosPulsado, which keep the stake between 1
-/// and the cash held. The games clamp it again at the start of each round.
+/// ButtonMas and ButtonMenos call MasPulsado and MenosPulsado, which keep the stake at least 1
+/// and never above the cash held. The games clamp it again at the start of each round.
 /// </summary>
 public class ControlDineritoApuestas : MonoBehaviour {
 
@@ -29,24 +29,25 @@ public class ControlDineritoApuestas : MonoBehaviour {
 	public void MasPulsado()
 	{
 		iApuesta += iPaso;
-		// Never above the cash held (whole units, rounded down).
-		if (iApuesta > cDG.fDineroCash)
-		{
-			iApuesta = (int)cDG.fDineroCash;
-		}
-		if (iApuesta < 1)
-		{
-			iApuesta = 1;
-		}
-		ActualizarTextito();
+		LimitarApuesta();
 	}
 
 	public void MenosPulsado()
 	{
 		iApuesta -= iPaso;
+		LimitarApuesta();
+	}
+
+	// At least 1, but never above the cash held (whole units, rounded down): 0 with under 1€.
+	private void LimitarApuesta()
+	{
 		if (iApuesta < 1)
 		{
 			iApuesta = 1;
+		}
+		if (iApuesta > cDG.fDineroCash)
+		{
+			iApuesta = (int)cDG.fDineroCash;
 		}
 		ActualizarTextito();
 	}

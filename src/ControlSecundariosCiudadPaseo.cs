@@ -10,18 +10,14 @@ using UnityEngine;
 /// </summary>
 public class ControlSecundariosCiudadPaseo : MonoBehaviour {
 
-	private bool bConseguido;
-
 	/// <summary>
 	/// Unity sends trigger messages to disabled scripts too; only an enabled one (placed by the
-	/// walk) counts, and only once.
+	/// walk) counts. ObjetivoConseguido then hides it, so no second trigger comes.
 	/// </summary>
 	void OnTriggerEnter(Collider coli)
 	{
-		if (enabled && !bConseguido && coli.gameObject.tag == "Player")
+		if (enabled && coli.gameObject.tag == "Player")
 		{
-			bConseguido = true;
-
 			// Hidden at once so it gets no trigger of its own, then destroyed as it does itself.
 			GameObject gLlama = GameObject.Find("particulillas");
 			gLlama.SetActive(false);

@@ -41,7 +41,12 @@ public static class Consola
 				string[] q = linea.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 				GameObject otro = q.Length > 3 ? Buscar(q[3]) : null;
 				object arg = q[2] == "OnTriggerEnter" ? otro.GetComponent<Collider>() : q[2] == "OnCollisionEnter" ? new Collision(otro) : null;
+				// No trigger or collision comes while either side's Rigidbody has detectCollisions off.
+				if (arg != null && new[] { Buscar(q[1]), otro }.Any(g => g.GetComponents<Rigidbody>().Any(r => !r.detectCollisions))) break;
 				Buscar(q[1]).SendMessage(q[2], arg);
+				break;
+			case "score":
+				Buscar("ShapesManager").GetComponent<ShapesManager>().score = int.Parse(p[1]);
 				break;
 			case "axis":
 				EngineHost.SetAxis(p[1], float.Parse(p[2], CultureInfo.InvariantCulture));

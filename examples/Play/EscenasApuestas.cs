@@ -62,9 +62,10 @@ public static partial class Escenas
 			// Shows stake x odds; it finds objetoJuegoReta and DineritoApuestas when added.
 			GameObject.Find("TextGananciaNumero").AddComponent<ControlTextGananciaReta>();
 			Hijos(canvas, "TextEquipos1", "TextEquipos2", Hijos(Objeto("ButtonApostar"), "TextBotonApostar").name);
-			// The eight scorelines AceptarApuestaPulsado draws, and their odds ('.' decimals).
+			// The eight scorelines AceptarApuestaPulsado draws, and their odds ('.' decimals). The eight
+			// are equally likely, so odds below 7 pay the player less than the stake on average.
 			string[] goles = { "0-0", "1-0", "2-0", "3-0", "1-1", "0-1", "0-2", "0-3" };
-			string[] cuotas = { "6.00", "4.50", "6.50", "7.50", "5.00", "5.50", "7.00", "7.75" };
+			string[] cuotas = { "6.00", "4.50", "6.50", "6.80", "5.00", "5.50", "6.60", "6.90" };
 			for (int i = 1; i <= 8; i++)
 			{
 				Hijos(canvas, Hijos(Objeto("ButtonResultado" + i, typeof(Button)), Texto("TextResultado" + i, goles[i - 1]).name).name);

@@ -106,8 +106,10 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string metodo) { SendMessage(metodo, null); }
+		/// <summary>As in Unity, a message reaches no inactive object.</summary>
 		public void SendMessage(string metodo, object valor)
 		{
+			if (!activeInHierarchy) return;
 			foreach (Component c in componentes.ToArray())
 				if (c is MonoBehaviour && !c.destruido) EngineHost.Llamar(c, metodo, valor);
 		}

@@ -284,19 +284,21 @@ public class PruebasApuestas : PruebaJuego
 		Assert.Equal(245, Cash);
 	}
 
-	// Each draw maps to its scoreline; a right pick pays stake (10) x the scene's odds.
+	// Each draw maps to its scoreline; a right pick pays stake (10) x the scene's odds, each below 7
+	// so that the eight equally likely scorelines pay less than the stake on average.
 	[Theory]
 	[InlineData(14, 1, "0-0", 60f)]
 	[InlineData(1, 2, "1-0", 45f)]
 	[InlineData(3, 3, "2-0", 65f)]
-	[InlineData(7, 4, "3-0", 75f)]
+	[InlineData(7, 4, "3-0", 68f)]
 	[InlineData(13, 5, "1-1", 50f)]
 	[InlineData(19, 6, "0-1", 55f)]
-	[InlineData(2, 7, "0-2", 70f)]
-	[InlineData(8, 8, "0-3", 77.5f)]
+	[InlineData(2, 7, "0-2", 66f)]
+	[InlineData(8, 8, "0-3", 69f)]
 	public void RetaResultadoYPago(int semilla, int boton, string goles, float pago)
 	{
 		Ejecutar("load escenaReta", "click ControlJuegoReta.OkIntroTerminado", "click ControlJuegoReta.BotonPulsado " + boton);
+		Assert.True(float.Parse(Texto("TextCuota" + boton)) < 7f);
 		UnityEngine.Random.InitState(semilla);
 		Ejecutar("click ControlJuegoReta.AceptarApuestaPulsado", "wait 4.1");
 		Assert.Equal(Clave("*resultado") + "\n " + goles, Texto("TextoGolesFinales"));
@@ -323,11 +325,12 @@ public class PruebasApuestas : PruebaJuego
 		Assert.Equal(casilla == 0 ? "*verde" : Array.IndexOf(rojos, casilla) >= 0 ? "*rojo" : "*negro", color);
 	}
 
-	// The stake: cut to the cash at the round's start, never above the cash, never below 1.
+	// The stake: cut to the cash at the round's start, never above the cash, never below 1 unless the cash is.
 	[Theory]
 	[InlineData(7.6f, "", "8€")]
 	[InlineData(37.4f, "MasPulsado MasPulsado MasPulsado MasPulsado", "37€")]
 	[InlineData(250f, "MasPulsado MenosPulsado MenosPulsado MenosPulsado", "1€")]
+	[InlineData(0f, "MenosPulsado MasPulsado", "0€")]
 	public void LimitesDeLaApuesta(float cash, string botones, string apuesta)
 	{
 		Datos.fDineroCash = cash;

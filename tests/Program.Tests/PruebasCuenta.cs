@@ -198,6 +198,28 @@ public class PruebasCuenta : PruebaJuego, IDisposable
 		Assert.Equal(Clave("*continuar") + " 30", Texto("TextBotoncontinuar"));
 	}
 
+	// A suggestion typed at the ending goes with the next game: a new game of the account, or a new account.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void LaSugerenciaDelFinalLlegaAlServidorConLaPartidaNueva(bool cuentaNueva)
+	{
+		Arrancar();
+		Portada("JugarPulsado");
+		Registrar("ana", "secreto", "15", "Bilbo", false);
+		Datos.SetSugerencia("Más misiones con amigos");
+		Portada("JugarPulsado");
+		if (cuentaNueva) Registrar("iker", "pasahitza", "40", "Getxo", false);
+		else
+		{
+			Rellenar("ana", "secreto");
+			Pulsar("loginPulsado");
+			Pulsar("NuevaPartidaPulsado");
+		}
+		Assert.Equal("MenuInicial", Escena);
+		Assert.Contains("&Sugerencia=Más misiones con amigos&", WebUtility.UrlDecode(File.ReadAllLines(Cuentas)[1]));
+	}
+
 	[Theory]
 	[InlineData("loginPulsado")]
 	[InlineData("registerPulsado")]

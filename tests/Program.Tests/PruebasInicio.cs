@@ -189,6 +189,9 @@ public class PruebasInicio : PruebaJuego
 		Assert.Equal(elegida, Misiones.misionActiva);
 		Assert.Equal(TipoEstado.ofertaSelecionada, Misiones.estado);
 		Assert.False(Andando);
+		// Locked while the rejected offer is charged: touching the destination enters nothing yet.
+		Ejecutar("send particulillas OnTriggerEnter chico");
+		Assert.Equal("escenaCiudad", Escena);
 		Mision m = Misiones.arrayMisiones[elegida];
 		Vector3 destino = Consola.Buscar("pos_" + m.localizacion).transform.position;
 		Assert.Equal(0f, Vector3.Distance(destino, Consola.Buscar("particulillas").transform.position), 3);

@@ -107,8 +107,7 @@ public class PruebasPaseo : PruebaJuego
 		Assert.True(Activo("ImageChino"));
 		Assert.False(Activo("particulillas"));
 		Assert.Equal(20, Reloj);
-		// A second touch of the same friend counts once.
-		Ejecutar("send Secundario0 OnTriggerEnter chica", "wait 2");
+		Ejecutar("wait 2");
 		Assert.Equal("1", Texto("TextPuntuacion"));
 		Assert.Equal(Posicion("destinoAmistad2").ToString(), Posicion("Secundario1").ToString());
 		int antes = Reloj;

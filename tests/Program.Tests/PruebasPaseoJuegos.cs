@@ -40,7 +40,7 @@ public class PruebasPaseoJuegos : PruebaJuego
 		Intro("ControlIntroCandy", "ControlJuegoCandy");
 		Assert.True(Activo("Juego"));
 		Assert.True(Activo("CanvasJuego"));
-		GameObject.Find("ShapesManager").GetComponent<ShapesManager>().score = puntos;
+		Ejecutar("score " + puntos);
 		Ejecutar("wait 50");
 		Assert.Equal(0.5f, Barra(tipo));
 		Ejecutar("wait 53");
