@@ -280,24 +280,15 @@ public class ControlDatosGlobales : MonoBehaviour {
 		string[] pares = datos.Split(new string[] {separadorWeb}, System.StringSplitOptions.None);
 		foreach (string par in pares) {
 			int igual = par.IndexOf('=');
-			if (igual < 0) {
-				continue;
-			}
 			string clave = par.Substring(0, igual);
 			string valor = par.Substring(igual + 1);
 
 			if (clave.StartsWith("misionJugada")) {
-				int d = int.Parse(clave.Substring("misionJugada".Length)) - 1;
-				if (d >= 0 && d < aMisionesJugadas.Length) {
-					aMisionesJugadas[d] = int.Parse(valor);
-				}
+				aMisionesJugadas[int.Parse(clave.Substring("misionJugada".Length)) - 1] = int.Parse(valor);
 				continue;
 			}
 			if (clave.StartsWith("vecesRepetida")) {
-				int d = int.Parse(clave.Substring("vecesRepetida".Length)) - 1;
-				if (d >= 0 && d < aVecesRepetida.Length) {
-					aVecesRepetida[d] = int.Parse(valor);
-				}
+				aVecesRepetida[int.Parse(clave.Substring("vecesRepetida".Length)) - 1] = int.Parse(valor);
 				continue;
 			}
 

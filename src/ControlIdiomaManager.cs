@@ -28,10 +28,6 @@ public class ControlIdiomaManager : MonoBehaviour {
 		textos.Clear();
 
 		TextAsset fichero = Resources.Load<TextAsset>("Idiomas/" + idioma + "/" + sceneName);
-		if (fichero == null) {
-			Debug.Log("No language file: Idiomas/" + idioma + "/" + sceneName);
-			return;
-		}
 
 		foreach (string lineaLeida in fichero.text.Split('\n')) {
 			string linea = lineaLeida.TrimEnd('\r');
@@ -47,7 +43,7 @@ public class ControlIdiomaManager : MonoBehaviour {
 	// The text of the key, or the key itself when the file has no such key.
 	public string getText(string key){
 		string texto;
-		if (key != null && textos.TryGetValue(key, out texto)) {
+		if (textos.TryGetValue(key, out texto)) {
 			return texto;
 		}
 		return key;

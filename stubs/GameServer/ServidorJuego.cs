@@ -78,17 +78,16 @@ public class ServidorJuego {
 			}
 			return Guardar(new OrderedDictionary<string, string>(), form) + SEPARADOR + password;
 		case "/login.php":
-		case "/newPartida.php":
 			if (ultima == null) {
 				return "U";
 			}
 			if (ultima.GetValueOrDefault("password") != password) {
 				return "P";
 			}
-			if (pagina == "/newPartida.php") {
-				return Guardar(ultima, form).ToString();
-			}
 			return string.Join(SEPARADOR, ultima.Select(c => c.Key + "=" + c.Value));
+		case "/newPartida.php":
+			// reached only after a good login: the user's latest game is there
+			return Guardar(ultima, form).ToString();
 		default:
 			return null;
 		}

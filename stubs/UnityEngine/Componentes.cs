@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's built-in components: physics, rendering, animation, camera and
 // sound keep the state the scripts set and do nothing else (no physics, renderer or sound device).
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -26,9 +25,8 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		public readonly Dictionary<string, object> parametros = new Dictionary<string, object>();
-		public void SetFloat(string nombre, float valor) { parametros[nombre] = valor; }
-		public void SetBool(string nombre, bool valor) { parametros[nombre] = valor; }
+		public void SetFloat(string nombre, float valor) { }
+		public void SetBool(string nombre, bool valor) { }
 	}
 
 	public class Animation : Behaviour
@@ -40,16 +38,8 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		/// <summary>The camera tagged MainCamera; where the scene has none, one is made.</summary>
-		public static Camera main
-		{
-			get
-			{
-				GameObject g = GameObject.FindGameObjectWithTag("MainCamera");
-				if (g == null) { g = new GameObject("Main Camera"); g.tag = "MainCamera"; }
-				return g.GetComponent<Camera>();
-			}
-		}
+		/// <summary>The camera tagged MainCamera.</summary>
+		public static Camera main { get { return GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>(); } }
 	}
 
 	public class AudioSource : Behaviour

@@ -143,7 +143,6 @@ namespace UnityEngine
 		{
 			invocaciones.Add(new Invocacion { mb = mb, metodo = metodo, hora = hora });
 		}
-		internal static void CancelarInvocaciones(MonoBehaviour mb) { invocaciones.RemoveAll(i => i.mb == (object)mb); }
 
 		internal static Coroutine IniciarCorrutina(MonoBehaviour mb, IEnumerator rutina)
 		{

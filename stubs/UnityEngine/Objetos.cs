@@ -54,7 +54,6 @@ namespace UnityEngine
 		internal readonly int orden;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		/// <summary>A name given later counts as seen too: Find won't make a blank of it once it is gone.</summary>
 		public override string name { get { return base.name; } set { base.name = value; EngineHost.Nombrado(value); } }
 
@@ -105,7 +104,6 @@ namespace UnityEngine
 			return lista.ToArray();
 		}
 
-		public void SendMessage(string metodo) { SendMessage(metodo, null); }
 		/// <summary>As in Unity, a message reaches no inactive object.</summary>
 		public void SendMessage(string metodo, object valor)
 		{
@@ -127,10 +125,8 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public void SendMessage(string metodo, object valor) { gameObject.SendMessage(metodo, valor); }
 	}
 
 	public class Behaviour : Component
@@ -151,7 +147,6 @@ namespace UnityEngine
 		internal bool despierto, iniciado;
 
 		public void Invoke(string metodo, float retardo) { EngineHost.Programar(this, metodo, Time.time + retardo); }
-		public void CancelInvoke() { EngineHost.CancelarInvocaciones(this); }
 		public Coroutine StartCoroutine(IEnumerator rutina) { return EngineHost.IniciarCorrutina(this, rutina); }
 		public static void print(object mensaje) { Debug.Log(mensaje); }
 	}
@@ -167,7 +162,7 @@ namespace UnityEngine
 		public Vector3 position { get { return posicion; } set { posicion = value; } }
 		public Quaternion rotation { get { return rotacion; } set { rotacion = value; } }
 		public Vector3 forward { get { return rotacion * Vector3.forward; } }
-		public Transform parent { get { return padre; } set { SetParent(value, true); } }
+		public Transform parent { get { return padre; } }
 		internal Transform raiz { get { return padre == null ? this : padre.raiz; } }
 
 		public void SetParent(Transform nuevo) { SetParent(nuevo, true); }

@@ -41,7 +41,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		/// <summary>The folder holding the game's resources; by default Resources beside the program.</summary>
-		public static string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+		public static readonly string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		public static T Load<T>(string ruta) where T : Object
 		{

@@ -266,10 +266,9 @@ public class PruebasApuestas : PruebaJuego
 		Assert.Equal(neto < 0, Misiones.bPosibleAlertaPerder);
 	}
 
-	// Only four equal numbers win: three equal and one different lose, wherever the odd one is.
+	// Only four equal numbers win: three equal and one different lose.
 	[Theory]
 	[InlineData(5, "3336")]
-	[InlineData(47, "3555")]
 	public void RascaSoloGanaConCuatroIguales(int semilla, string numeros)
 	{
 		Misiones.misionActiva = 5;

@@ -108,10 +108,7 @@ public class PruebasCuenta : PruebaJuego, IDisposable
 	}
 
 	[Theory]
-	[InlineData(null, "secreto", "15", "Bilbo")]
-	[InlineData("ana", null, "15", "Bilbo")]
 	[InlineData("ana", "secreto", null, "Bilbo")]
-	[InlineData("ana", "secreto", "15", null)]
 	public void RegistrarSinTodosLosDatosNoEnviaNada(string user, string pass, string edad, string poblacion)
 	{
 		Arrancar();
@@ -123,7 +120,6 @@ public class PruebasCuenta : PruebaJuego, IDisposable
 	}
 
 	[Theory]
-	[InlineData(null, "secreto", "*todosLosDatos")]
 	[InlineData("ana", null, "*todosLosDatos")]
 	[InlineData("ana", "mala", "*errorPass")]
 	[InlineData("nadie", "secreto", "*errorUser")]

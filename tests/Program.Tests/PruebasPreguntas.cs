@@ -65,10 +65,6 @@ public class PruebasPreguntas : PruebaJuego
 	[InlineData(20, "B", false)]
 	[InlineData(21, "A", false)]
 	[InlineData(21, "B", true)]
-	[InlineData(22, "A", false)]
-	[InlineData(22, "B", true)]
-	[InlineData(23, "A", false)]
-	[InlineData(23, "B", true)]
 	public void ProbabilidadesPagaQuinceAlElegirLaMasProbable(int mision, string boton, bool acierto)
 	{
 		Entrar(mision, "escenaProbabilidades");

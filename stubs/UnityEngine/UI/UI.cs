@@ -15,8 +15,7 @@ namespace UnityEngine.UI
 	{
 		public ColorBlock colors = new ColorBlock { normalColor = Color.white, highlightedColor = Color.white };
 		public Image image { get { return GetComponent<Image>(); } }
-		public bool seleccionado { get; private set; }
-		public void Select() { seleccionado = true; }
+		public void Select() { }
 	}
 
 	/// <summary>Like Unity's slider, its value stays between 0 and 1.</summary>
