@@ -39,11 +39,11 @@ public static class Consola
 				break;
 			case "send":
 				string[] q = linea.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-				GameObject otro = q.Length > 3 ? Buscar(q[3]) : null;
+				GameObject destino = Buscar(q[1]), otro = q.Length > 3 ? Buscar(q[3]) : null;
 				object arg = q[2] == "OnTriggerEnter" ? otro.GetComponent<Collider>() : q[2] == "OnCollisionEnter" ? new Collision(otro) : null;
 				// No trigger or collision comes while either side's Rigidbody has detectCollisions off.
-				if (arg != null && new[] { Buscar(q[1]), otro }.Any(g => g.GetComponents<Rigidbody>().Any(r => !r.detectCollisions))) break;
-				Buscar(q[1]).SendMessage(q[2], arg);
+				if (arg != null && new[] { destino, otro }.Any(g => g.GetComponents<Rigidbody>().Any(r => !r.detectCollisions))) break;
+				destino.SendMessage(q[2], arg);
 				break;
 			case "score":
 				Buscar("ShapesManager").GetComponent<ShapesManager>().score = int.Parse(p[1]);

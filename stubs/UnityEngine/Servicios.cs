@@ -40,7 +40,7 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		/// <summary>The folder holding the game's resources; by default Resources beside the program.</summary>
+		/// <summary>The folder holding the game's resources: Resources beside the program.</summary>
 		public static readonly string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		public static T Load<T>(string ruta) where T : Object
@@ -58,8 +58,7 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		private readonly Dictionary<string, Color> colores = new Dictionary<string, Color>();
-		public void SetColor(string nombre, Color valor) { colores[nombre] = valor; }
+		public void SetColor(string nombre, Color valor) { }
 	}
 
 	/// <summary>Saved settings, written to a file (PlayerPrefs.txt in Folder) by Save and on quit, so they survive a restart.</summary>
