@@ -57,8 +57,8 @@ public class ControlBarras : MonoBehaviour {
 
 			((Component)BarraDinero).GetComponent<Animation>().Play();
 			
-			// When the start or end cash is at or above MAXDinero, only the label counts through
-			// the cash amounts. The slider is not moved in this branch.
+			// When the start or end cash is at or above MAXDinero, the label counts through the cash
+			// amounts and the slider follows them as a share of MAXDinero (full at or above it).
 			if(fValorInicialDineroCash >= cDG.MAXDinero ||fValorFinalDineroCash >= cDG.MAXDinero){
 				float fdiferenciaDinero = Mathf.Abs (fValorFinalDineroCash - fValorInicialDineroCash);
 				// Splits the change into about 50 frames: 120 to 620 gives steps of 10. The 0.005
@@ -66,7 +66,9 @@ public class ControlBarras : MonoBehaviour {
 				float fincremento = fdiferenciaDinero/50;
 				if(fincremento <=0) fincremento = .005f;
 				for(float f = fValorInicialDineroCash; f<fValorFinalDineroCash; f+=fincremento){
-					TextoDinero.text = " "+Mathf.RoundToInt(f)+"€ \u0008"; //texto barra dinero en base 500
+					// Each frame shows the next step, and the last step is the target itself.
+					BarraDinero.value = Mathf.Min(f+fincremento, fValorFinalDineroCash)/cDG.MAXDinero;
+					TextoDinero.text = " "+Mathf.RoundToInt(Mathf.Min(f+fincremento, fValorFinalDineroCash))+"€ \u0008"; //texto barra dinero en base 500
 					yield return null;
 				}
 				
@@ -77,7 +79,7 @@ public class ControlBarras : MonoBehaviour {
 				float fincremento = fdiferenciaDinero/50;
 				if(fincremento <=0) fincremento = .005f;
 				for(float f = BarraDinero.value; f<fValorFinalDinero; f+=fincremento){
-					BarraDinero.value = f;
+					BarraDinero.value = Mathf.Min(f+fincremento, fValorFinalDinero);
 					// The label is derived from the slider, e.g. 0.3 with MAXDinero 500 shows "
 					// 150€".
 					TextoDinero.text = " "+Mathf.RoundToInt(BarraDinero.value*cDG.MAXDinero)+"€ \u0008"; //texto barra dinero en base 500
@@ -96,7 +98,7 @@ public class ControlBarras : MonoBehaviour {
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
 			for(float f = BarraFamilia.value; f<fValorFinalFamilia; f+=fincremento){
-				BarraFamilia.value = f;
+				BarraFamilia.value = Mathf.Min(f+fincremento, fValorFinalFamilia);
 				// Shown as a rounded percent: 0.374 shows " 37 %".
 				TextoFamilia.text = " "+Mathf.RoundToInt(BarraFamilia.value*100)+" % \u0008 ";
 				yield return null;
@@ -110,7 +112,7 @@ public class ControlBarras : MonoBehaviour {
 			if(fincremento <=0) fincremento = .005f;
 				
 			for(float f = BarraAmigos.value; f<fValorFinalAmistad; f+=fincremento){
-				BarraAmigos.value = f;
+				BarraAmigos.value = Mathf.Min(f+fincremento, fValorFinalAmistad);
 				TextoAmigos.text = " "+Mathf.RoundToInt(BarraAmigos.value*100)+" % \u0008 ";
 				yield return null;
 			}
@@ -122,7 +124,7 @@ public class ControlBarras : MonoBehaviour {
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
 			for(float f = BarraEmocional.value; f<fValorFinalEmocional; f+=fincremento){
-				BarraEmocional.value = f;
+				BarraEmocional.value = Mathf.Min(f+fincremento, fValorFinalEmocional);
 				TextoEmocional.text = " "+Mathf.RoundToInt(BarraEmocional.value*100)+" % \u0008 ";
 				yield return null;
 			}
@@ -151,12 +153,14 @@ public class ControlBarras : MonoBehaviour {
 				if(fincremento <=0) fincremento = .005f;
 				
 				for(float f = fValorInicialDineroCash; f>fValorFinalDineroCash; f-=fincremento){
-					TextoDinero.text = " "+Mathf.RoundToInt(f)+"€ \u0008"; //texto barra dinero en base 500
+					TextoDinero.text = " "+Mathf.RoundToInt(Mathf.Max(f-fincremento, fValorFinalDineroCash))+"€ \u0008"; //texto barra dinero en base 500
+					yield return null;
 				}
 				//de golpe si hay paso d 1
 				if(fValorFinalDineroCash < cDG.MAXDinero){
-					for(float f = BarraDinero.value; f>fValorFinalDinero; f-=fincremento){
-						BarraDinero.value = f;
+					// The slider steps by the cash step as a share of MAXDinero.
+					for(float f = BarraDinero.value; f>fValorFinalDinero; f-=fincremento/cDG.MAXDinero){
+						BarraDinero.value = Mathf.Max(f-fincremento/cDG.MAXDinero, fValorFinalDinero);
 					}
 				}
 				yield return null;
@@ -166,7 +170,7 @@ public class ControlBarras : MonoBehaviour {
 				float fincremento = fdiferenciaDinero/50;
 				if(fincremento <=0) fincremento = .005f;
 				for(float f = BarraDinero.value; f>fValorFinalDinero; f-=fincremento){
-					BarraDinero.value = f;
+					BarraDinero.value = Mathf.Max(f-fincremento, fValorFinalDinero);
 					TextoDinero.text = " "+Mathf.RoundToInt(BarraDinero.value*cDG.MAXDinero)+"€ \u0008"; //texto barra dinero en base 500
 					yield return null;
 				}
@@ -182,7 +186,7 @@ public class ControlBarras : MonoBehaviour {
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
 			for(float f = BarraFamilia.value; f>fValorFinalFamilia; f-=fincremento){
-				BarraFamilia.value = f;
+				BarraFamilia.value = Mathf.Max(f-fincremento, fValorFinalFamilia);
 				TextoFamilia.text = " "+Mathf.RoundToInt(BarraFamilia.value*100)+" % \u0008 ";
 				yield return null;
 			}
@@ -196,7 +200,7 @@ public class ControlBarras : MonoBehaviour {
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
 			for(float f = BarraAmigos.value; f>fValorFinalAmistad; f-=fincremento){
-				BarraAmigos.value = f;
+				BarraAmigos.value = Mathf.Max(f-fincremento, fValorFinalAmistad);
 				TextoAmigos.text = " "+Mathf.RoundToInt(BarraAmigos.value*100)+" % \u0008 ";
 				yield return null;
 			}
@@ -209,7 +213,7 @@ public class ControlBarras : MonoBehaviour {
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
 			for(float f = BarraEmocional.value; f>fValorFinalEmocional; f-=fincremento){
-				BarraEmocional.value = f;
+				BarraEmocional.value = Mathf.Max(f-fincremento, fValorFinalEmocional);
 				TextoEmocional.text = " "+Mathf.RoundToInt(BarraEmocional.value*100)+" % \u0008 ";
 				yield return null;
 			}

@@ -401,6 +401,8 @@ public class ControlCiudad : MonoBehaviour
     //////////////////////// BOTONES OFERTAS
     public void Boton1Pulsado()
     {
+        // Once an offer is chosen, a second press on either offer changes nothing.
+        if (cM.estado == TipoEstado.ofertaSelecionada) return;
 
         if (sonidoBotones != null)
         {
@@ -421,6 +423,7 @@ public class ControlCiudad : MonoBehaviour
     }
     public void Boton2Pulsado()
     {
+        if (cM.estado == TipoEstado.ofertaSelecionada) return;
         if (sonidoBotones != null)
         {
             SoundManager.instance.PlaySingle(sonidoBotones);

@@ -156,6 +156,8 @@ public class ControlEscenaProbabilidadesNueva : MonoBehaviour
 	//Pulsar boton A
 	public void Apulsado()
 	{
+		// The probabilities show once a choice is made; a second press changes nothing.
+		if (ProbA.activeSelf) return;
 		if (sonidoBotones) { SoundManager.instance.PlaySingle(sonidoBotones); }
 
 		ProbA.SetActive (true);
@@ -181,6 +183,7 @@ public class ControlEscenaProbabilidadesNueva : MonoBehaviour
 	//Pulsar boton B
 	public void Bpulsado()
 	{
+		if (ProbA.activeSelf) return;
 		if (sonidoBotones) { SoundManager.instance.PlaySingle(sonidoBotones); }
 
 		ProbA.SetActive (true);

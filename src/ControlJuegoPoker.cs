@@ -226,11 +226,11 @@ public class ControlJuegoPoker : MonoBehaviour
             bEscaleraColor = false;
             bEscaleraReal = false;
 
-            // Clamps the bet to the cash rounded to the nearest whole unit, so the stake can't
-            // start above the balance.
+            // Clamps the bet to the cash rounded down to a whole unit, so the stake can't start
+            // above the balance.
             if (cDA.iApuesta > cDG.fDineroCash)
             {
-                cDA.iApuesta = Mathf.RoundToInt(cDG.fDineroCash);
+                cDA.iApuesta = Mathf.FloorToInt(cDG.fDineroCash);
                 cDA.ActualizarTextito();
             }
 
@@ -317,7 +317,7 @@ public class ControlJuegoPoker : MonoBehaviour
 
             if (cDA.iApuesta > cDG.fDineroCash)
             {
-                cDA.iApuesta = Mathf.RoundToInt(cDG.fDineroCash);
+                cDA.iApuesta = Mathf.FloorToInt(cDG.fDineroCash);
                 cDA.ActualizarTextito();
             }
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Globalization;
 
 /// <summary>
 /// Runs one betting round at a time: pick a scoreline, confirm the stake, show a random result,
@@ -92,7 +93,7 @@ public class ControlJuegoReta : MonoBehaviour {
 			cDA = GameObject.Find ("DineritoApuestas").GetComponent<ControlDineritoApuestas> ();
 			//Dejar en la cantidad máxima la barrita en el caso de no tener más dinero
 			if (cDA.iApuesta > cDG.fDineroCash) {
-				cDA.iApuesta = Mathf.RoundToInt (cDG.fDineroCash);
+				cDA.iApuesta = Mathf.FloorToInt (cDG.fDineroCash);
 				cDA.ActualizarTextito ();
 			}
 			iApostado = cDA.iApuesta;
@@ -186,7 +187,7 @@ public class ControlJuegoReta : MonoBehaviour {
 			Button8.GetComponent<Button> ().colors = cb;
 
 			if (cDA.iApuesta > cDG.fDineroCash) {
-				cDA.iApuesta = Mathf.RoundToInt (cDG.fDineroCash);
+				cDA.iApuesta = Mathf.FloorToInt (cDG.fDineroCash);
 				cDA.ActualizarTextito ();
 			}
 			iApostado = cDA.iApuesta;
@@ -271,9 +272,9 @@ public class ControlJuegoReta : MonoBehaviour {
 			cb.normalColor = Cuota1.GetComponent<Button>().colors.highlightedColor;
 			Button1.GetComponent<Button>().colors = cb;
 			GameObject TextoCuota1 = GameObject.Find("TextCuota1");
-			// The odds label must hold text that float.Parse accepts, otherwise this throws before
-			// sGoles is set.
-			fCuota = float.Parse(TextoCuota1.GetComponent<Text>().text);
+			// The odds label holds a number with a decimal point (e.g. 6.80), read the same on any
+			// device; other text throws before sGoles is set.
+			fCuota = float.Parse(TextoCuota1.GetComponent<Text>().text, CultureInfo.InvariantCulture);
 			sGoles = GameObject.Find("TextResultado1").GetComponent<Text>().text;
 			break;
 		case 2:
@@ -283,7 +284,7 @@ public class ControlJuegoReta : MonoBehaviour {
 			cb.normalColor = Cuota2.GetComponent<Button>().colors.highlightedColor;
 			Button2.GetComponent<Button>().colors = cb;
 			GameObject TextoCuota2 = GameObject.Find("TextCuota2");
-			fCuota = float.Parse(TextoCuota2.GetComponent<Text>().text);
+			fCuota = float.Parse(TextoCuota2.GetComponent<Text>().text, CultureInfo.InvariantCulture);
 			sGoles = GameObject.Find("TextResultado2").GetComponent<Text>().text;
 			break;
 		case 3:
@@ -293,7 +294,7 @@ public class ControlJuegoReta : MonoBehaviour {
 			cb.normalColor = Cuota3.GetComponent<Button>().colors.highlightedColor;
 			Button3.GetComponent<Button>().colors = cb;
 			GameObject TextoCuota3 = GameObject.Find("TextCuota3");
-			fCuota = float.Parse(TextoCuota3.GetComponent<Text>().text);
+			fCuota = float.Parse(TextoCuota3.GetComponent<Text>().text, CultureInfo.InvariantCulture);
 			sGoles = GameObject.Find("TextResultado3").GetComponent<Text>().text;
 			break;
 		case 4:
@@ -303,7 +304,7 @@ public class ControlJuegoReta : MonoBehaviour {
 			cb.normalColor = Cuota4.GetComponent<Button>().colors.highlightedColor;
 			Button4.GetComponent<Button>().colors = cb;
 			GameObject TextoCuota4 = GameObject.Find("TextCuota4");
-			fCuota = float.Parse(TextoCuota4.GetComponent<Text>().text);
+			fCuota = float.Parse(TextoCuota4.GetComponent<Text>().text, CultureInfo.InvariantCulture);
 			sGoles = GameObject.Find("TextResultado4").GetComponent<Text>().text;
 			break;
 		case 5:
@@ -313,7 +314,7 @@ public class ControlJuegoReta : MonoBehaviour {
 			cb.normalColor = Cuota5.GetComponent<Button>().colors.highlightedColor;
 			Button5.GetComponent<Button>().colors = cb;
 			GameObject TextoCuota5 = GameObject.Find("TextCuota5");
-			fCuota = float.Parse(TextoCuota5.GetComponent<Text>().text);
+			fCuota = float.Parse(TextoCuota5.GetComponent<Text>().text, CultureInfo.InvariantCulture);
 			sGoles = GameObject.Find("TextResultado5").GetComponent<Text>().text;
 			break;
 		case 6:
@@ -323,7 +324,7 @@ public class ControlJuegoReta : MonoBehaviour {
 			cb.normalColor = Cuota6.GetComponent<Button>().colors.highlightedColor;
 			Button6.GetComponent<Button>().colors = cb;
 			GameObject TextoCuota6 = GameObject.Find("TextCuota6");
-			fCuota = float.Parse(TextoCuota6.GetComponent<Text>().text);
+			fCuota = float.Parse(TextoCuota6.GetComponent<Text>().text, CultureInfo.InvariantCulture);
 			sGoles = GameObject.Find("TextResultado6").GetComponent<Text>().text;
 			break;
 		case 7:
@@ -333,7 +334,7 @@ public class ControlJuegoReta : MonoBehaviour {
 			cb.normalColor = Cuota7.GetComponent<Button>().colors.highlightedColor;
 			Button7.GetComponent<Button>().colors = cb;
 			GameObject TextoCuota7 = GameObject.Find("TextCuota7");
-			fCuota = float.Parse(TextoCuota7.GetComponent<Text>().text);
+			fCuota = float.Parse(TextoCuota7.GetComponent<Text>().text, CultureInfo.InvariantCulture);
 			sGoles = GameObject.Find("TextResultado7").GetComponent<Text>().text;
 			break;
 		case 8:
@@ -343,7 +344,7 @@ public class ControlJuegoReta : MonoBehaviour {
 			cb.normalColor = Cuota8.GetComponent<Button>().colors.highlightedColor;
 			Button8.GetComponent<Button>().colors = cb;
 			GameObject TextoCuota8 = GameObject.Find("TextCuota8");
-			fCuota = float.Parse(TextoCuota8.GetComponent<Text>().text);
+			fCuota = float.Parse(TextoCuota8.GetComponent<Text>().text, CultureInfo.InvariantCulture);
 			sGoles = GameObject.Find("TextResultado8").GetComponent<Text>().text;
 			break;
 		default: break;

@@ -82,10 +82,10 @@ public class ControlJuegoRuleta : MonoBehaviour {
 			
 			cDA = GameObject.Find ("DineritoApuestas").GetComponent <ControlDineritoApuestas>();
 			
-			// Caps the stake at the cash held, rounded to whole units. For example, a bet of 50
-			// with cash 37.4 becomes 37.
+			// Caps the stake at the cash held, rounded down to whole units. For example, a bet of
+			// 50 with cash 37.6 becomes 37.
 			if (cDA.iApuesta > cDG.fDineroCash) {
-				cDA.iApuesta = Mathf.RoundToInt(cDG.fDineroCash);	
+				cDA.iApuesta = Mathf.FloorToInt(cDG.fDineroCash);	
 				cDA.ActualizarTextito ();
 			}
 			iApostado = cDA.iApuesta;
@@ -149,7 +149,7 @@ public class ControlJuegoRuleta : MonoBehaviour {
 			bien.SetActive (false);
 			CanvasResultado.SetActive (false);
 			if (cDA.iApuesta > cDG.fDineroCash) {
-				cDA.iApuesta = Mathf.RoundToInt(cDG.fDineroCash);	
+				cDA.iApuesta = Mathf.FloorToInt(cDG.fDineroCash);	
 				cDA.ActualizarTextito ();
 			}
 			iApostado = cDA.iApuesta;

@@ -148,7 +148,7 @@ public class ControlJuegoTraga : MonoBehaviour {
 	
 	/// <summary>
 	/// Counts one play and stores the count for the day. Returns true and shows an alert from the
-	/// third play on, or when cash is 600 or more. Otherwise it returns false.
+	/// third play on, or when the running balance is 600 or more. Otherwise it returns false.
 	/// </summary>
 	public bool PonerAlerta () {
 
@@ -160,7 +160,7 @@ public class ControlJuegoTraga : MonoBehaviour {
 			TextAlertaJuego.GetComponent<TextTyperAlertas>().SetTexto(IM.getText("*alerta1"), true);
 			bPoniendoAlerta = true;
 			return true;
-		} else if (cDG.fDineroCash >= 600) {
+		} else if (fDineroActual >= 600) {
 			CanvasAlertaJuego.SetActive (true);
 			TextAlertaJuego.GetComponent<TextTyperAlertas>().SetTexto(IM.getText("*alerta2"), true);
 			bPoniendoAlerta = true;

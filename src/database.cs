@@ -169,7 +169,8 @@ public class database : MonoBehaviour {
 	// metodo que coge el dato rellenado en el input edad
 	public void edadRellenado(){
 		if (TextInputEdad.GetComponent<Text>().text != string.Empty) {
-			edad = int.Parse(TextInputEdad.GetComponent<Text>().text);
+			// Text that is no whole number counts as no age.
+			edad = int.TryParse(TextInputEdad.GetComponent<Text>().text, out int valor) ? valor : -1;
 		}else{
 			edad = -1;
 		}

@@ -1,6 +1,7 @@
 // The gambling missions, played from the city: pick the offer, touch the destination, play, leave.
 // Then the rules they rest on: poker hands, the scratch-card win, reta's results, the wheel, the stake.
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -176,6 +177,12 @@ public class PruebasApuestas : PruebaJuego
 	[Fact]
 	public void RetaDesdeLaCiudad()
 	{
+		// A device whose numbers take a decimal comma (and a point between thousands) reads the
+		// scene's odds the same.
+		CultureInfo coma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		coma.NumberFormat.NumberDecimalSeparator = ",";
+		coma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = coma;
 		EntrarDesdeCiudad(6, 62, "escenaReta");
 		Intro();
 		Ejecutar("click ControlJuegoReta.OkIntroTerminado", "click ControlJuegoReta.BotonPulsado 2", "click ControlDineritoApuestas.MasPulsado");
@@ -324,9 +331,9 @@ public class PruebasApuestas : PruebaJuego
 		Assert.Equal(casilla == 0 ? "*verde" : Array.IndexOf(rojos, casilla) >= 0 ? "*rojo" : "*negro", color);
 	}
 
-	// The stake: cut to the cash at the round's start, never above the cash, never below 1 unless the cash is.
+	// The stake: cut to the cash (rounded down) at the round's start, never above the cash, never below 1 unless the cash is.
 	[Theory]
-	[InlineData(7.6f, "", "8€")]
+	[InlineData(7.6f, "", "7€")]
 	[InlineData(37.4f, "MasPulsado MasPulsado MasPulsado MasPulsado", "37€")]
 	[InlineData(250f, "MasPulsado MenosPulsado MenosPulsado MenosPulsado", "1€")]
 	[InlineData(0f, "MenosPulsado MasPulsado", "0€")]

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class PruebasInicio : PruebaJuego
@@ -185,7 +187,8 @@ public class PruebasInicio : PruebaJuego
 		Ejecutar("click ControlCiudad.PulsadoBotonMensajeMovilUI");
 		int elegida = Oferta(boton), rechazada = Oferta(3 - boton);
 		float[] antes = Barras();
-		Ejecutar("click ControlCiudad.Boton" + boton + "Pulsado", "wait 0.1");
+		// A second press on either offer changes nothing.
+		Ejecutar("click ControlCiudad.Boton" + boton + "Pulsado", "click ControlCiudad.Boton" + (3 - boton) + "Pulsado", "wait 0.1");
 		Assert.Equal(elegida, Misiones.misionActiva);
 		Assert.Equal(TipoEstado.ofertaSelecionada, Misiones.estado);
 		Assert.False(Andando);
@@ -207,6 +210,34 @@ public class PruebasInicio : PruebaJuego
 			Assert.Equal(antes[b] - (b != tipo ? 0f : tipo == 0 ? 5f : 0.05f), despues[b], 4);
 		Assert.False(Activo("CanvasMovilChico"));
 		Assert.True(Activo("Barritas"));
+	}
+
+	// A bar counts from its old value to the new one over about a second and ends on it. The money
+	// label counts the cash; its slider shows the cash's share of 500, full at or above it.
+	[Theory]
+	[InlineData('D', 300f, 320f, " 620€ \u0008", 1f)]
+	[InlineData('D', 620f, -420f, " 200€ \u0008", 0.4f)]
+	[InlineData('F', 0.2f, 0.6f, " 80 % \u0008 ", 0.8f)]
+	public void LasBarrasCuentanHastaElValorNuevo(char barra, float antes, float cambio, string final, float valor)
+	{
+		Datos.dia = 1;
+		Datos.SumarDineroCash(barra == 'D' ? antes - Datos.fDineroCash : 0);
+		Datos.fFamilia = barra == 'F' ? antes : Datos.fFamilia;
+		Ejecutar("load escenaCiudad");
+		ControlBarras barras = Consola.Buscar("Barritas").GetComponent<ControlBarras>();
+		if (barra == 'D') barras.ActualizarBarraDineroCash(cambio);
+		else barras.ActualizarBarraFamilia(cambio);
+		Text texto = barra == 'D' ? barras.TextoDinero : barras.TextoFamilia;
+		Slider slider = barra == 'D' ? barras.BarraDinero : barras.BarraFamilia;
+		float escala = barra == 'D' ? 1 : 100;
+
+		Ejecutar("wait 0.1");
+		// Still counting: the label is nearer the old value than the new one.
+		float mostrado = float.Parse(new string(texto.text.Where(char.IsDigit).ToArray()));
+		Assert.True(Math.Abs(mostrado - antes * escala) < Math.Abs(mostrado - (antes + cambio) * escala));
+		Ejecutar("wait 1.2");
+		Assert.Equal(final, texto.text);
+		Assert.Equal(valor, slider.value, 4);
 	}
 
 	// After a gambling mission is chosen, the first bet alert not yet shown opens (1..7, once each).

@@ -74,8 +74,10 @@ public class PruebasPreguntas : PruebaJuego
 		Assert.Equal(Clave("*frase" + (n + 1)), Texto("TextB"));
 		Assert.False(Activo("ProbA"));
 
-		Ejecutar("click ControlEscenaProbabilidadesNueva." + boton + "pulsado");
+		// The first choice counts: another press changes nothing.
+		Ejecutar("click ControlEscenaProbabilidadesNueva." + boton + "pulsado", "click ControlEscenaProbabilidadesNueva." + (boton == "A" ? "B" : "A") + "pulsado");
 		Assert.True(Activo("ProbA") && Activo("ProbB") && Activo(acierto ? "CorrectButton" : "WrongButton"));
+		Assert.False(Activo(acierto ? "WrongButton" : "CorrectButton"));
 		// The texts agree with the code: the right pick is the larger probability shown.
 		double a = Probabilidad(Texto("TextProbA")), b = Probabilidad(Texto("TextProbB"));
 		Assert.Equal(acierto, boton == "A" ? a > b : b > a);
