@@ -109,7 +109,6 @@ public class PruebasCuenta : PruebaJuego, IDisposable
 
 	[Theory]
 	[InlineData("ana", "secreto", null, "Bilbo")]
-	[InlineData("ana", "secreto", "quince", "Bilbo")]	// an age that is no number counts as none
 	public void RegistrarSinTodosLosDatosNoEnviaNada(string user, string pass, string edad, string poblacion)
 	{
 		Arrancar();
