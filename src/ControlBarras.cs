@@ -67,8 +67,9 @@ public class ControlBarras : MonoBehaviour {
 				if(fincremento <=0) fincremento = .005f;
 				for(float f = fValorInicialDineroCash; f<fValorFinalDineroCash; f+=fincremento){
 					// Each frame shows the next step, and the last step is the target itself.
-					BarraDinero.value = Mathf.Min(f+fincremento, fValorFinalDineroCash)/cDG.MAXDinero;
-					TextoDinero.text = " "+Mathf.RoundToInt(Mathf.Min(f+fincremento, fValorFinalDineroCash))+"€ \u0008"; //texto barra dinero en base 500
+					float fCash = Mathf.Min(f+fincremento, fValorFinalDineroCash);
+					BarraDinero.value = fCash/cDG.MAXDinero;
+					TextoDinero.text = " "+Mathf.RoundToInt(fCash)+"€ \u0008"; //texto barra dinero en base 500
 					yield return null;
 				}
 				

@@ -221,8 +221,8 @@ public class PruebasInicio : PruebaJuego
 	public void LasBarrasCuentanHastaElValorNuevo(char barra, float antes, float cambio, string final, float valor)
 	{
 		Datos.dia = 1;
-		Datos.SumarDineroCash(barra == 'D' ? antes - Datos.fDineroCash : 0);
-		Datos.fFamilia = barra == 'F' ? antes : Datos.fFamilia;
+		if (barra == 'D') Datos.SumarDineroCash(antes - Datos.fDineroCash);
+		else Datos.fFamilia = antes;
 		Ejecutar("load escenaCiudad");
 		ControlBarras barras = Consola.Buscar("Barritas").GetComponent<ControlBarras>();
 		if (barra == 'D') barras.ActualizarBarraDineroCash(cambio);
