@@ -55,7 +55,7 @@ public class ControlBarras : MonoBehaviour {
 	
 		if(tipo == TipoMision.D){
 
-			((Component)BarraDinero).GetComponent<Animation>().Play();
+			BarraDinero.GetComponent<Animation>().Play();
 			
 			// When the start or end cash is at or above MAXDinero, the label counts through the cash
 			// amounts and the slider follows them as a share of MAXDinero (full at or above it).
@@ -94,7 +94,7 @@ public class ControlBarras : MonoBehaviour {
 		}
 		
 		if(tipo == TipoMision.F){
-			((Component)BarraFamilia).GetComponent<Animation>().Play();
+			BarraFamilia.GetComponent<Animation>().Play();
 			float fdiferencia = Mathf.Abs (fValorFinalFamilia - BarraFamilia.value);
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
@@ -107,7 +107,7 @@ public class ControlBarras : MonoBehaviour {
 		}
 
 		if(tipo == TipoMision.A){
-			((Component)BarraAmigos).GetComponent<Animation>().Play();
+			BarraAmigos.GetComponent<Animation>().Play();
 			float fdiferencia = Mathf.Abs(fValorFinalAmistad - BarraAmigos.value);
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
@@ -120,7 +120,7 @@ public class ControlBarras : MonoBehaviour {
 		}
 
 		if(tipo == TipoMision.E){
-			((Component)BarraEmocional).GetComponent<Animation>().Play();
+			BarraEmocional.GetComponent<Animation>().Play();
 			float fdiferencia = Mathf.Abs(fValorFinalEmocional - BarraEmocional.value);
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
@@ -145,7 +145,7 @@ public class ControlBarras : MonoBehaviour {
 		
 		if(tipo == TipoMision.D){
 
-			((Component)BarraDinero).GetComponent<Animation>().Play();
+			BarraDinero.GetComponent<Animation>().Play();
 			
 			if(fValorInicialDineroCash >= cDG.MAXDinero ||fValorFinalDineroCash >= cDG.MAXDinero){
 
@@ -182,7 +182,7 @@ public class ControlBarras : MonoBehaviour {
 		
 		if(tipo == TipoMision.F){
 			
-			((Component)BarraFamilia).GetComponent<Animation>().Play();
+			BarraFamilia.GetComponent<Animation>().Play();
 			float fdiferencia = Mathf.Abs(fValorFinalFamilia - BarraFamilia.value);
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
@@ -196,7 +196,7 @@ public class ControlBarras : MonoBehaviour {
 		
 		if(tipo == TipoMision.A){
 			
-			((Component)BarraAmigos).GetComponent<Animation>().Play();
+			BarraAmigos.GetComponent<Animation>().Play();
 			float fdiferencia = Mathf.Abs(fValorFinalAmistad - BarraAmigos.value);
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
@@ -209,7 +209,7 @@ public class ControlBarras : MonoBehaviour {
 		
 		if(tipo == TipoMision.E){
 			
-			((Component)BarraEmocional).GetComponent<Animation>().Play();
+			BarraEmocional.GetComponent<Animation>().Play();
 			float fdiferencia = Mathf.Abs(fValorFinalEmocional - BarraEmocional.value);
 			float fincremento = fdiferencia/50;
 			if(fincremento <=0) fincremento = .005f;
