@@ -139,7 +139,7 @@ public class database : MonoBehaviour {
 		CanvasLogin = GameObject.Find("CanvasLogin");
 		CanvasnoConexion = GameObject.Find("CanvasNoConexion");
 		TextButtoncontinuarSinCon = GameObject.Find("TextBotoncontinuarSinCon");
-		TextButtoncontinuarSinCon.GetComponent<Text>().text = IM.getText("*continuar") + " " + (30 - cDG.dia).ToString();
+		TextButtoncontinuarSinCon.GetComponent<Text>().text = IM.getText("*continuar") + " " + (cDG.MAXdias - cDG.dia).ToString();
 		ButtonContinuarSinCon = GameObject.Find("ButtonContinuarSinCon");
 
 		TextButtonNuevaPartidaSinCon = GameObject.Find("TextBotonNuevaPartidaSinCon");
@@ -147,7 +147,7 @@ public class database : MonoBehaviour {
 		
 		CanvasJugar = GameObject.Find("CanvasJugar");
 		TextButtoncontinuar = GameObject.Find("TextBotoncontinuar");
-		TextButtoncontinuar.GetComponent<Text>().text = IM.getText("*continuar") + " " + (30 - cDG.dia).ToString();
+		TextButtoncontinuar.GetComponent<Text>().text = IM.getText("*continuar") + " " + (cDG.MAXdias - cDG.dia).ToString();
 		TextButtonNuevaPartida = GameObject.Find("TextBotonNuevaPartida");
 		TextButtonNuevaPartida.GetComponent<Text>().text = IM.getText("*nuevaPartida");
 
@@ -445,7 +445,7 @@ public class database : MonoBehaviour {
 				message = IM.getText ("*datosCargados");
 				CanvasLogin.SetActive (false);
 				CanvasJugar.SetActive (true);
-				TextButtoncontinuar.GetComponent<Text>().text = IM.getText("*continuar") + " " + (30 - cDG.dia).ToString();
+				TextButtoncontinuar.GetComponent<Text>().text = IM.getText("*continuar") + " " + (cDG.MAXdias - cDG.dia).ToString();
 			} else {
 				message = string.Empty;
 				if (w.text [0] == 'P') {
