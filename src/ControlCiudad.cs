@@ -755,14 +755,14 @@ public class ControlCiudad : MonoBehaviour
                 // Random.Range with int arguments excludes the upper bound, so indices run 0 to
                 // 53. The loop only exits on an unplayed mission and has no try limit, so it never
                 // ends once all 54 are played.
-                ofer1 = UnityEngine.Random.Range(0, 54);
+                ofer1 = UnityEngine.Random.Range(0, cM.arrayMisiones.Length);
                 v += 1;
 			}while (cDG.esMisionJugada(ofer1));
 			Debug.Log("---------Veces Random Oferta1: "+v);
 
 			v = 0;
 			do{
-				ofer2 = UnityEngine.Random.Range(0, 54);
+				ofer2 = UnityEngine.Random.Range(0, cM.arrayMisiones.Length);
                 v += 1;
 			}while(cM.arrayMisiones[ofer1].tipoDeMision==cM.arrayMisiones[ofer2].tipoDeMision || cDG.esMisionJugada(ofer2));
 			Debug.Log("---------Veces Random Oferta2: "+v);
@@ -777,7 +777,7 @@ public class ControlCiudad : MonoBehaviour
             v = 0;
             do
             {
-                ofer1 = UnityEngine.Random.Range(0, 54);
+                ofer1 = UnityEngine.Random.Range(0, cM.arrayMisiones.Length);
                 v += 1;
 			}while(cDG.esMisionJugada(ofer1) || cM.arrayMisiones[iMisionAnterior].tipoDeMision == cM.arrayMisiones[ofer1].tipoDeMision);
 			
@@ -786,7 +786,7 @@ public class ControlCiudad : MonoBehaviour
             v = 0;
             do
             {
-                ofer2 = UnityEngine.Random.Range(0, 54);
+                ofer2 = UnityEngine.Random.Range(0, cM.arrayMisiones.Length);
                 v += 1;
 			}while(cM.arrayMisiones[ofer1].tipoDeMision==cM.arrayMisiones[ofer2].tipoDeMision || cDG.esMisionJugada(ofer2)  || cM.arrayMisiones[iMisionAnterior].tipoDeMision == cM.arrayMisiones[ofer2].tipoDeMision);
 			Debug.Log("---------Veces Random Oferta2: "+v);

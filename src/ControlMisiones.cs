@@ -98,11 +98,12 @@ public class ControlMisiones : MonoBehaviour {
 		Debug.Log("--------------controlMisiones");
 		
 		// The array is replaced here, so anything set on arrayMisiones in the Inspector is
-		// discarded. Its 54 slots match indices 0 to 53 in the list at the top of the file, so a
-		// new mission needs a larger size here as well as its own block below. Fields are written
-		// straight into the slots with no "new". That only works if Mision is a value type. If it
-		// were a class, every slot would still be null and the first assignment would throw.
-		arrayMisiones = new Mision[54];
+		// discarded. Its 54 slots, one per TipoNombresMisiones name, match indices 0 to 53 in the
+		// list at the top of the file, so a new mission needs its name there as well as its own
+		// block below. Fields are written straight into the slots with no "new". That only works if
+		// Mision is a value type. If it were a class, every slot would still be null and the first
+		// assignment would throw.
+		arrayMisiones = new Mision[(int)TipoNombresMisiones.nTipoNombresMisionesCount];
 		
 		estado=TipoEstado.nada;
 		// -1 means no mission is active. Any code that uses misionActiva as an index into
