@@ -479,19 +479,19 @@ public class ControlJuegoPoker : MonoBehaviour
             // Fractional payouts are rounded before the stake is subtracted. A bet of 10 gives 16
             // - 10 = 6. A bet of 2 on a pair gives RoundToInt(2.4) - 2 = 0, so a small winning bet
             // can net nothing.
-            iGanado = Mathf.RoundToInt((float)iApostado*1.6f) - iApostado;
+            iGanado = Mathf.RoundToInt(iApostado*1.6f) - iApostado;
             TextResultado.GetComponent<Text>().text = IM.getText("*trio")+" " + iGanado.ToString() + "€";
 			if (sonidoGanar){SoundManager.instance.PlaySingle(sonidoGanar);}
         }
         else if (bDoblePareja==true)
         {
-            iGanado = Mathf.RoundToInt((float)iApostado*1.4f) - iApostado;
+            iGanado = Mathf.RoundToInt(iApostado*1.4f) - iApostado;
             TextResultado.GetComponent<Text>().text = IM.getText("*doblepareja")+" " + iGanado.ToString() + "€";
 			if (sonidoGanar){SoundManager.instance.PlaySingle(sonidoGanar);}
         }
         else if (bPareja==true)
         {
-            iGanado = Mathf.RoundToInt((float)iApostado*1.2f) - iApostado;
+            iGanado = Mathf.RoundToInt(iApostado*1.2f) - iApostado;
             TextResultado.GetComponent<Text>().text = IM.getText("*pareja")+" " + iGanado.ToString() + "€";
 			if (sonidoGanar){SoundManager.instance.PlaySingle(sonidoGanar);}
         }
@@ -941,15 +941,9 @@ public class ControlJuegoPoker : MonoBehaviour
 	
 	private void checkEscalera()
     {
-        int iAux1 = aValorCartas[0];
-        int iAux2 = aValorCartas[1];
-        int iAux3 = aValorCartas[2];
-        int iAux4 = aValorCartas[3];
-        int iAux5 = aValorCartas[4];
-
         // Requires strictly consecutive sorted values. Any pair breaks it, and since an ace is
         // stored only as 14, it can only end a straight at the top.
-        if ((iAux1 + 1 == iAux2) && (iAux2 + 1 == iAux3) && (iAux3 + 1 == iAux4) && (iAux4 + 1 == iAux5))
+        if ((aValorCartas[0] + 1 == aValorCartas[1]) && (aValorCartas[1] + 1 == aValorCartas[2]) && (aValorCartas[2] + 1 == aValorCartas[3]) && (aValorCartas[3] + 1 == aValorCartas[4]))
         {
             bEscalera = true;
         }
