@@ -738,13 +738,13 @@ public class ControlJuegoPoker : MonoBehaviour
 	{
 		for (int a=0;a<5;a++)
 		{
-			bool bos = false;			
+			bool bRepetida = false;			
 			do
 			{
 				aValorCartas[a] = UnityEngine.Random.Range(2, 15);
 				aTipoCartas[a] = UnityEngine.Random.Range(1, 5);
-				bos = CompararCarta(a);
-			}while (bos==true);
+				bRepetida = CompararCarta(a);
+			}while (bRepetida==true);
 		}	
 	}
 	
@@ -787,11 +787,11 @@ public class ControlJuegoPoker : MonoBehaviour
 
 		if (!Hold1.GetComponent<Toggle>().isOn)
 		{
-			bool bos = false;
+			bool bRepetida = false;
 			do
 			{
                 print("dododod");
-				bos=false;
+				bRepetida=false;
 				aValorCartas[0]= UnityEngine.Random.Range(2, 15);
 				aTipoCartas[0] = UnityEngine.Random.Range(1, 5);
 				for (int i=0;i<5;i++)
@@ -802,108 +802,108 @@ public class ControlJuegoPoker : MonoBehaviour
                     // compares against that slot's own discarded card.
                     if ((i!=0) && (aValorCartas[0] == aValorCartas[i]) && (aTipoCartas[0] == aTipoCartas[i]))
                     {
-                        bos=true;
+                        bRepetida=true;
                         print(aValorCartas[0] + " " + aTipoCartas[0]);
                     }
                     else if ((aValorCartas[0] == aAux1[i]) && (aTipoCartas[0] == aAux2[i]))
                     {
-                        bos=true;
+                        bRepetida=true;
                         print(aValorCartas[0] + "---" + aTipoCartas[0]);
                     }
 				}
-			}while (bos==true);
+			}while (bRepetida==true);
 			PintarCarta(1);
 		}
 		
 		if (!Hold2.GetComponent<Toggle>().isOn)
 		{
-			bool bos = false;
+			bool bRepetida = false;
 			do
 			{
-				bos=false;
+				bRepetida=false;
 				aValorCartas[1]= UnityEngine.Random.Range(2, 15);
 				aTipoCartas[1] = UnityEngine.Random.Range(1, 5);
 				for (int i=0;i<5;i++)
 				{
                     if ((i!=1) && (aValorCartas[1] == aValorCartas[i]) && (aTipoCartas[1] == aTipoCartas[i]))
                     {
-                        bos=true;
+                        bRepetida=true;
                     }
                     else if ((aValorCartas[1] == aAux1[i]) && (aTipoCartas[1] == aAux2[i])) 
                     {
-                        bos=true;
+                        bRepetida=true;
                     }
 				}
-			}while (bos==true);
+			}while (bRepetida==true);
 			PintarCarta(2);
 		}
 		
 		if (!Hold3.GetComponent<Toggle>().isOn)
 		{
-			bool bos = false;
+			bool bRepetida = false;
 			do
 			{
-				bos=false;
+				bRepetida=false;
 				aValorCartas[2]= UnityEngine.Random.Range(2, 15);
 				aTipoCartas[2] = UnityEngine.Random.Range(1, 5);
 				for (int i=0;i<5;i++)
 				{
                     if ((i!=2) && (aValorCartas[2] == aValorCartas[i]) && (aTipoCartas[2] == aTipoCartas[i]))
                     {
-                        bos=true;
+                        bRepetida=true;
                     }
                     else if ((aValorCartas[2] == aAux1[i]) && (aTipoCartas[2] == aAux2[i])) 
                     {
-                        bos=true;
+                        bRepetida=true;
                     }
 				}
-			}while (bos==true);
+			}while (bRepetida==true);
 			PintarCarta(3);
 		}
 		
 		if (!Hold4.GetComponent<Toggle>().isOn)
 		{
-			bool bos = false;
+			bool bRepetida = false;
 			do
 			{
-				bos=false;
+				bRepetida=false;
 				aValorCartas[3]= UnityEngine.Random.Range(2, 15);
 				aTipoCartas[3] = UnityEngine.Random.Range(1, 5);
 				for (int i=0;i<5;i++)
 				{
                     if ((i!=3) && (aValorCartas[3] == aValorCartas[i]) && (aTipoCartas[3] == aTipoCartas[i]))
                     {
-                        bos=true;
+                        bRepetida=true;
                     }
                     else if ((aValorCartas[3] == aAux1[i]) && (aTipoCartas[3] == aAux2[i])) 
                     {
-                        bos=true;
+                        bRepetida=true;
                     }
 				}
-			}while (bos==true);
+			}while (bRepetida==true);
 			PintarCarta(4);
 		}
 		
 		if (!Hold5.GetComponent<Toggle>().isOn)
 		{
-			bool bos = false;
+			bool bRepetida = false;
 			do
 			{
-				bos=false;
+				bRepetida=false;
 				aValorCartas[4]= UnityEngine.Random.Range(2, 15);
 				aTipoCartas[4] = UnityEngine.Random.Range(1, 5);
 				for (int i=0;i<5;i++)
 				{
                     if ((i!=4) && (aValorCartas[4] == aValorCartas[i]) && (aTipoCartas[4] == aTipoCartas[i]))
                     {
-                        bos=true;
+                        bRepetida=true;
                     }
                     else if ((aValorCartas[4] == aAux1[i]) && (aTipoCartas[4] == aAux2[i])) 
                     {
-                        bos=true;
+                        bRepetida=true;
                     }
 				}
-			}while (bos==true);
+			}while (bRepetida==true);
 			PintarCarta(5);
 		}
     }
