@@ -415,7 +415,7 @@ public class ControlJuegoReta : MonoBehaviour {
 			Barritas.GetComponent<ControlBarras> ().ActualizarBarraDineroCash (fGanancia);
 		}else{
 			//aquí solo se le quita el dinero y la barrita se actualiza
-			Barritas.GetComponent<ControlBarras> ().ActualizarBarraDineroCash (-(float)iApostado);
+			Barritas.GetComponent<ControlBarras> ().ActualizarBarraDineroCash (-iApostado);
 		}
 		//control de misiones
 		cM.bPosibleAlertaPerder = true;
