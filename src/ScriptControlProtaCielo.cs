@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ScriptControlProtaCielo : MonoBehaviour {
     
-    bool bMirarDerecha;
+    bool bMirarIzquierda;
     Animator miAnimator;
     public float maxVel = 12f;
     // Use this for initialization
@@ -25,9 +25,9 @@ public class ScriptControlProtaCielo : MonoBehaviour {
         GetComponent<Rigidbody>().velocity = new Vector3( move * maxVel, GetComponent<Rigidbody>().velocity.y, 0);
         
         //gira al prota
-        if(move > 0 && bMirarDerecha){
+        if(move > 0 && bMirarIzquierda){
             Flip();
-        }else if(move < 0 && !bMirarDerecha){
+        }else if(move < 0 && !bMirarIzquierda){
                 Flip();
         }
     }
@@ -36,7 +36,7 @@ public class ScriptControlProtaCielo : MonoBehaviour {
     }
     
     void Flip(){
-        bMirarDerecha = !bMirarDerecha;
+        bMirarIzquierda = !bMirarIzquierda;
         Vector3 theScale = transform.localScale;
         theScale.x *= -1;
         transform.localScale = theScale;
